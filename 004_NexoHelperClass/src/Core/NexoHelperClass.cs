@@ -1010,7 +1010,7 @@ namespace NexoHelperClass.Core
         /// <param name="parametry">Określnik w jaki sposób  ma szukać towaru (blank = KodTowaru)</param>
         /// <exception cref="Exception">Funkcja znalazła więcej niż 1 element</exception>
         /// <returns></returns>
-        public static Asortyment Asortyment_Szukaj(SubPozycja pozycja, NexoRozpoznajTowarPo parametry = NexoRozpoznajTowarPo.Symbol)
+        public static Asortyment Asortyment_Szukaj(LineItem pozycja, NexoRozpoznajTowarPo parametry = NexoRozpoznajTowarPo.Symbol)
         {
             var asortymenty = Sfera.PodajObiektTypu<IAsortymenty>();
             Asortyment zwrot = null;
@@ -1147,7 +1147,7 @@ namespace NexoHelperClass.Core
         /// Finds the item by symbol only. An unknown symbol makes Asortyment_Szukaj return null, so
         /// reading .Id throws NullReferenceException rather than skipping the line.
         /// </summary>
-        public static void Zamowienie_DodajPozycje(SubPozycja pozycja)
+        public static void Zamowienie_DodajPozycje(LineItem pozycja)
         {
             if (Zamowienie == null)
             {
