@@ -1,0 +1,20 @@
+using System.Drawing.Printing;
+
+namespace PomocnePDF
+{
+    /// <summary>
+    /// Shows or prints a PDF given as bytes, through 002_Pomocne's temp-file hand-over to the shell.
+    /// </summary>
+    public class PDF
+    {
+        public static void Drukuj(byte[] pdf, PrinterSettings drukarka)
+        {
+            Pomocne.Pomocne.WydrukujPDF(pdf);
+        }
+
+        public static void Wyswietl(byte[] pdf, PrinterSettings drukarka)
+        {
+            Pomocne.Pomocne.PokazPDF(pdf);
+        }
+    }
+}
