@@ -180,7 +180,11 @@ namespace InsERT.Moria.ModelDanych
         public List<PozycjaDokumentu> Pozycje { get; } = new List<PozycjaDokumentu>();
         internal override IEnumerable<string> BledyEncji
         {
-            get { if (Podmiot == null) yield return "Dokument nie ma wskazanego podmiotu."; }
+            get
+            {
+                if (Podmiot == null) yield return "Dokument nie ma wskazanego podmiotu.";
+                if (Pozycje.Count == 0) yield return "Dokument nie zawiera pozycji.";
+            }
         }
     }
 
