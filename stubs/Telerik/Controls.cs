@@ -55,11 +55,18 @@ namespace Telerik.WinControls.UI
             get { return CheckState == CheckState.Checked ? ToggleState.On : CheckState == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off; }
             set { CheckState = value == ToggleState.On ? CheckState.Checked : value == ToggleState.Indeterminate ? CheckState.Indeterminate : CheckState.Unchecked; }
         }
-        protected override void OnCheckStateChanged(EventArgs e)
+        // Mono's CheckBox raises only CheckedChanged when Checked is set; each change of state is raised here once
+        // as CheckStateChanged and ToggleStateChanged.
+        private ToggleState raised;
+        private void Raise()
         {
-            base.OnCheckStateChanged(e);
-            ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState));
+            if (ToggleState == raised) return;
+            raised = ToggleState;
+            base.OnCheckStateChanged(EventArgs.Empty);
+            ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(raised));
         }
+        protected override void OnCheckedChanged(EventArgs e) { base.OnCheckedChanged(e); Raise(); }
+        protected override void OnCheckStateChanged(EventArgs e) { Raise(); }
     }
 
     public class RadSpinEditor : NumericUpDown { }

@@ -50,20 +50,23 @@ namespace Telerik.WinControls
                 case MessageBoxButtons.RetryCancel: results = new[] { DialogResult.Retry, DialogResult.Cancel }; break;
             }
             using (var f = new Form { Text = caption ?? "", FormBorderStyle = FormBorderStyle.FixedDialog, StartPosition = FormStartPosition.CenterParent,
-                                      MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink })
+                                      MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
             {
-                var layout = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, Padding = new Padding(10) };
-                string sign = icon == RadMessageIcon.Error ? "(X) " : icon == RadMessageIcon.Exclamation ? "(!) " : icon == RadMessageIcon.Question ? "(?) " : icon == RadMessageIcon.Info ? "(i) " : "";
-                layout.Controls.Add(new Label { Text = sign + text, AutoSize = true, MaximumSize = new Size(500, 0), Margin = new Padding(3, 3, 3, 12) });
-                var row = new FlowLayoutPanel { AutoSize = true, Anchor = AnchorStyles.Right };
-                foreach (var r in results)
+                var sign = icon == RadMessageIcon.Error ? SystemIcons.Error : icon == RadMessageIcon.Exclamation ? SystemIcons.Exclamation
+                         : icon == RadMessageIcon.Question ? SystemIcons.Question : icon == RadMessageIcon.Info ? SystemIcons.Information : null;
+                int left = 12;
+                if (sign != null) { f.Controls.Add(new PictureBox { Image = sign.ToBitmap(), Bounds = new Rectangle(12, 12, 32, 32) }); left = 56; }
+                var size = TextRenderer.MeasureText(text ?? "", f.Font, new Size(460, 0), TextFormatFlags.WordBreak);
+                f.Controls.Add(new Label { Text = text, Bounds = new Rectangle(left, 20, size.Width + 4, size.Height + 4) });
+                int top = Math.Max(56, 32 + size.Height), width = Math.Max(left + size.Width + 16, 12 + results.Length * 86);
+                for (int i = 0; i < results.Length; i++)
                 {
-                    var b = new Button { Text = p.GetLocalizedString(r.ToString()), DialogResult = r };
-                    row.Controls.Add(b);
-                    if (f.AcceptButton == null) f.AcceptButton = b;
+                    var b = new Button { Text = p.GetLocalizedString(results[i].ToString()), DialogResult = results[i],
+                                         Bounds = new Rectangle(width - (results.Length - i) * 86, top, 80, 26) };
+                    f.Controls.Add(b);
+                    if (i == 0) f.AcceptButton = b;
                 }
-                layout.Controls.Add(row);
-                f.Controls.Add(layout);
+                f.ClientSize = new Size(width, top + 38);
                 return parent == null ? f.ShowDialog() : f.ShowDialog(parent);
             }
         }

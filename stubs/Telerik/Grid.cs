@@ -25,7 +25,6 @@ namespace Telerik.WinControls.UI
         public GridViewCellEventArgs(GridViewRowInfo row, GridViewDataColumn column, int rowIndex) { Row = row; Column = column; RowIndex = rowIndex; }
         public GridViewRowInfo Row { get; }
         public GridViewDataColumn Column { get; }
-        /// <summary>-1 for the row being added, which is not in the data yet.</summary>
         public int RowIndex { get; }
         public int ColumnIndex => Column.Index;
         public object Value => Row.Cells[Column.Index].Value;
@@ -110,7 +109,7 @@ namespace Telerik.WinControls.UI
     {
         private readonly RadGridView grid;
         internal GridViewRowCollection(RadGridView grid) { this.grid = grid; }
-        private IEnumerable<DataGridViewRow> Data => grid.Grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
+        private IEnumerable<DataGridViewRow> Data => grid.Grid.Rows.Cast<DataGridViewRow>();
         public int Count => Data.Count();
         public GridViewRowInfo this[int index] => grid.Wrap(grid.Grid.Rows[index]);
         public IEnumerator<GridViewRowInfo> GetEnumerator() { return Data.Select(grid.Wrap).GetEnumerator(); }
@@ -135,28 +134,33 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>
-    /// A grid on a DataGridView bound to a DataTable or BindingSource. Above it: the group panel, the search
-    /// row and the filter row (one box per column); its texts come from the current RadGridLocalizationProvider.
+    /// A grid on a DataGridView bound to a DataTable or BindingSource. Above it: the group panel, the search row,
+    /// the filter row and the new row (one box per column, under the columns); its texts come from the current
+    /// RadGridLocalizationProvider. The new row is the grid's own: Enter adds its values to the data source.
     /// </summary>
     public class RadGridView : UserControl, ISupportInitialize
     {
         internal readonly DataGridView Grid = new DataGridView
         {
             Dock = DockStyle.Fill, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
-            BackgroundColor = SystemColors.Window, AllowUserToResizeRows = false
+            BackgroundColor = SystemColors.Window, AllowUserToResizeRows = false, AllowUserToAddRows = false
         };
         private readonly Label groupPanel = new Label { Dock = DockStyle.Top, Height = 24, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.ControlLight };
         private readonly Panel searchRow = new Panel { Dock = DockStyle.Top, Height = 24, Visible = false };
         private readonly TextBox searchBox = new TextBox { Dock = DockStyle.Fill };
         private readonly Label searchResult = new Label { Dock = DockStyle.Right, Width = 90, TextAlign = ContentAlignment.MiddleCenter };
-        private readonly FlowLayoutPanel filterRow = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24, Visible = false, WrapContents = false };
+        private readonly FlowLayoutPanel filterRow = Strip();
+        private readonly Panel newRow = new Panel { Dock = DockStyle.Top, Height = 24 };
+        private readonly Label newRowHint = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, ForeColor = SystemColors.GrayText };
+        private readonly FlowLayoutPanel newRowBoxes = Strip();
         private readonly ConditionalWeakTable<DataGridViewRow, GridViewRowInfo> rows = new ConditionalWeakTable<DataGridViewRow, GridViewRowInfo>();
         private readonly ConditionalWeakTable<DataGridViewColumn, GridViewDataColumn> columns = new ConditionalWeakTable<DataGridViewColumn, GridViewDataColumn>();
-        private DataGridViewRow adding;
         private bool allowAddNewRow = true;
 
         public event GridViewCellEventHandler CellEndEdit;
         public event GridViewRowEventHandler UserAddedRow;
+
+        private static FlowLayoutPanel Strip() { return new FlowLayoutPanel { Dock = DockStyle.Top, Height = 24, Visible = false, WrapContents = false, Padding = Padding.Empty }; }
 
         public RadGridView()
         {
@@ -165,29 +169,26 @@ namespace Telerik.WinControls.UI
             Rows = new GridViewRowCollection(this);
             searchRow.Controls.Add(searchBox);
             searchRow.Controls.Add(searchResult);
+            newRowBoxes.Dock = DockStyle.Fill;
+            newRow.Controls.Add(newRowBoxes);
+            newRow.Controls.Add(newRowHint);
             Controls.Add(Grid);
+            Controls.Add(newRow);
             Controls.Add(filterRow);
             Controls.Add(searchRow);
             Controls.Add(groupPanel);
             Grid.BindingContext = new BindingContext();
             Grid.Paint += PaintNoData;
-            Grid.DataBindingComplete += (s, e) => BuildFilterRow();
-            Grid.UserAddedRow += (s, e) => adding = Grid.Rows[e.Row.Index - 1];
-            Grid.CellEndEdit += (s, e) =>
-            {
-                var row = Grid.Rows[e.RowIndex];
-                CellEndEdit?.Invoke(this, new GridViewCellEventArgs(Wrap(row), Wrap(Grid.Columns[e.ColumnIndex]), row == adding || row.IsNewRow ? -1 : e.RowIndex));
-            };
-            Grid.RowValidated += (s, e) =>
-            {
-                if (adding == null || Grid.Rows[e.RowIndex] != adding) return;
-                var row = adding;
-                adding = null;
-                BeginInvoke((Action)(() => { if (row.Index >= 0) UserAddedRow?.Invoke(this, new GridViewRowEventArgs(Wrap(row))); }));
-            };
+            Grid.DataBindingComplete += (s, e) => { Grid.AutoSizeColumnsMode = Grid.AutoSizeColumnsMode; BuildStrips(); };
+            Grid.ColumnWidthChanged += (s, e) => SizeStrips();
+            Grid.ColumnStateChanged += (s, e) => BuildStrips();
+            Grid.ColumnDisplayIndexChanged += (s, e) => BuildStrips();
+            Grid.CellEndEdit += (s, e) => CellEndEdit?.Invoke(this, new GridViewCellEventArgs(Wrap(Grid.Rows[e.RowIndex]), Wrap(Grid.Columns[e.ColumnIndex]), e.RowIndex));
+            newRowHint.Click += (s, e) => EditNewRow(true);
             searchBox.TextChanged += (s, e) => Search();
             LocalizationProvider<RadGridLocalizationProvider>.CurrentProviderChanged += ProviderChanged;
             ShowTexts();
+            ShowNewRow();
         }
 
         private void ProviderChanged(object sender, EventArgs e) { if (!IsDisposed) ShowTexts(); }
@@ -202,6 +203,7 @@ namespace Telerik.WinControls.UI
         private void ShowTexts()
         {
             groupPanel.Text = Say(RadGridStringId.GroupingPanelDefaultMessage);
+            newRowHint.Text = Say(RadGridStringId.AddNewRowString);
             Search();
             Grid.Invalidate();
         }
@@ -221,15 +223,15 @@ namespace Telerik.WinControls.UI
         public GridViewRowCollection Rows { get; }
         public int RowCount => Rows.Count;
         public int ColumnCount => Grid.ColumnCount;
-        public object DataSource { get { return Grid.DataSource; } set { adding = null; Grid.DataSource = value; } }
-        public GridViewRowInfo CurrentRow => Grid.CurrentRow == null || Grid.CurrentRow.IsNewRow ? null : Wrap(Grid.CurrentRow);
+        public object DataSource { get { return Grid.DataSource; } set { Grid.DataSource = value; ShowNewRow(); } }
+        public GridViewRowInfo CurrentRow => Grid.CurrentRow == null ? null : Wrap(Grid.CurrentRow);
         public ReadOnlyCollection<GridViewRowInfo> SelectedRows =>
-            Grid.SelectedRows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).OrderBy(r => r.Index).Select(Wrap).ToList().AsReadOnly();
+            Grid.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).Select(Wrap).ToList().AsReadOnly();
         public bool MultiSelect { get { return Grid.MultiSelect; } set { Grid.MultiSelect = value; } }
-        public bool ReadOnly { get { return Grid.ReadOnly; } set { Grid.ReadOnly = value; Grid.AllowUserToAddRows = allowAddNewRow && !value; } }
-        public bool AllowAddNewRow { get { return allowAddNewRow; } set { allowAddNewRow = value; Grid.AllowUserToAddRows = value && !Grid.ReadOnly; } }
+        public bool ReadOnly { get { return Grid.ReadOnly; } set { Grid.ReadOnly = value; ShowNewRow(); } }
+        public bool AllowAddNewRow { get { return allowAddNewRow; } set { allowAddNewRow = value; ShowNewRow(); } }
         public bool ShowGroupPanel { get { return groupPanel.Visible; } set { groupPanel.Visible = value; } }
-        /// <summary>Shows the filter row; clearing it drops the filter.</summary>
+        /// <summary>Shows the filter row; hiding it drops the filter.</summary>
         public bool EnableFiltering
         {
             get { return filterRow.Visible; }
@@ -238,21 +240,90 @@ namespace Telerik.WinControls.UI
         /// <summary>Shows the search row; text typed there makes the first matching row current.</summary>
         public bool AllowSearchRow { get { return searchRow.Visible; } set { searchRow.Visible = value; if (!value) searchBox.Text = ""; } }
 
-        private void BuildFilterRow()
+        private IBindingList List => ListBindingHelper.GetList(Grid.DataSource, Grid.DataMember) as IBindingList;
+
+        private void ShowNewRow()
         {
-            filterRow.Controls.Clear();
-            foreach (DataGridViewColumn c in Grid.Columns)
+            newRow.Visible = allowAddNewRow && !Grid.ReadOnly && List != null && List.AllowNew;
+            EditNewRow(false);
+        }
+
+        private void EditNewRow(bool edit)
+        {
+            newRowHint.Visible = !edit;
+            newRowBoxes.Visible = edit;
+            foreach (Control c in newRowBoxes.Controls) { c.Text = ""; if (c is CheckBox cb) cb.Checked = false; }
+            if (edit) newRowBoxes.Controls.OfType<Control>().FirstOrDefault(c => c.Enabled && c.Name != "")?.Focus();
+        }
+
+        /// <summary>One box per column, in display order, under the columns; boxes of unbound columns are disabled.</summary>
+        private void BuildStrips()
+        {
+            foreach (var strip in new[] { filterRow, newRowBoxes })
             {
-                if (!c.Visible || c.DataPropertyName == "") continue;
-                var box = new TextBox { Name = c.Name, Width = Math.Max(40, c.Width - 6) };
-                box.TextChanged += (s, e) => Filter();
-                filterRow.Controls.Add(box);
+                strip.Controls.Clear();
+                strip.Controls.Add(new Label { Margin = Padding.Empty, Text = strip == filterRow ? "=" : "*", TextAlign = ContentAlignment.MiddleCenter });
+                foreach (var c in Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex))
+                {
+                    bool check = strip == newRowBoxes && c.ValueType == typeof(bool);
+                    Control box = check ? (Control)new CheckBox { CheckAlign = ContentAlignment.MiddleCenter } : new TextBox();
+                    box.Name = c.Name;
+                    box.Margin = Padding.Empty;
+                    box.Enabled = c.DataPropertyName != "" && (strip == filterRow || !c.ReadOnly);
+                    if (strip == filterRow) box.TextChanged += (s, e) => Filter();
+                    else box.KeyDown += (s, e) =>
+                    {
+                        if (e.KeyCode == Keys.Enter) { AddNewRow(); e.Handled = true; }
+                        else if (e.KeyCode == Keys.Escape) EditNewRow(false);
+                    };
+                    strip.Controls.Add(box);
+                }
             }
+            SizeStrips();
+        }
+
+        private void SizeStrips()
+        {
+            foreach (var strip in new[] { filterRow, newRowBoxes })
+                foreach (Control box in strip.Controls)
+                    box.Width = box.Name == "" ? (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) : Grid.Columns[box.Name].Width;
+        }
+
+        /// <summary>Adds the new row's values to the data source, then raises UserAddedRow with the grid's row for it.</summary>
+        private void AddNewRow()
+        {
+            var list = List;
+            var values = newRowBoxes.Controls.Cast<Control>().Where(b => b.Name != "" && b.Enabled && (b is CheckBox || b.Text != ""))
+                .ToDictionary(b => Grid.Columns[b.Name].DataPropertyName, b => b is CheckBox cb ? (object)cb.Checked : b.Text);
+            object item;
+            var view = list as DataView ?? (list as BindingSource)?.List as DataView;
+            if (view != null)
+            {
+                // A row added to the table directly: Mono's grid shows a row added through DataView.AddNew twice.
+                var row = view.Table.NewRow();
+                foreach (var v in values) row[v.Key] = Convert.ChangeType(v.Value, view.Table.Columns[v.Key].DataType);
+                view.Table.Rows.Add(row);
+                item = row;
+            }
+            else
+            {
+                item = list.AddNew();
+                var props = ListBindingHelper.GetListItemProperties(list);
+                foreach (var v in values)
+                {
+                    var p = props.Find(v.Key, true);
+                    p.SetValue(item, Convert.ChangeType(v.Value, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
+                }
+                (list as ICancelAddNew)?.EndNew(list.IndexOf(item));
+            }
+            EditNewRow(false);
+            var added = Grid.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => Equals(r.DataBoundItem, item) || (r.DataBoundItem as DataRowView)?.Row == item);
+            if (added != null) UserAddedRow?.Invoke(this, new GridViewRowEventArgs(Wrap(added)));
         }
 
         private void Filter()
         {
-            string expr = string.Join(" AND ", filterRow.Controls.Cast<Control>().Where(b => b.Text != "")
+            string expr = string.Join(" AND ", filterRow.Controls.Cast<Control>().Where(b => b.Name != "" && b.Text != "")
                 .Select(b => new FilterDescriptor { PropertyName = Grid.Columns[b.Name].DataPropertyName, Value = b.Text }.Expression));
             var source = Grid.DataSource;
             if (source is BindingSource bs) bs.Filter = expr == "" ? null : expr;
@@ -292,7 +363,7 @@ namespace Telerik.WinControls.UI
             }
             foreach (var l in layout.OrderBy(l => l.DisplayIndex))
                 Grid.Columns[l.Name].DisplayIndex = Math.Min(l.DisplayIndex, Grid.Columns.Count - 1);
-            BuildFilterRow();
+            BuildStrips();
         }
 
         public void BeginInit() { SuspendLayout(); }

@@ -98,9 +98,8 @@ namespace Telerik.WinControls.UI
     {
         public void BeginInit() { SuspendLayout(); } public void EndInit() { ResumeLayout(); } 
         private readonly TextBox box = new TextBox { ReadOnly = true, Dock = DockStyle.Fill };
-        private readonly Button arrow = new Button { Text = "▾", Dock = DockStyle.Right, Width = 20 };
-        private readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true, BorderStyle = BorderStyle.None };
-        private readonly ToolStripDropDown drop = new ToolStripDropDown { Padding = Padding.Empty };
+        private readonly Button arrow = new Button { Dock = DockStyle.Right, Width = 18 };
+        private readonly CheckedListBox list = new CheckedListBox { CheckOnClick = true, Visible = false, IntegralHeight = false };
         private bool syncing;
 
         public RadCheckedDropDownList()
@@ -109,8 +108,9 @@ namespace Telerik.WinControls.UI
             Controls.Add(box);
             Controls.Add(arrow);
             Size = new Size(125, 20);
-            drop.Items.Add(new ToolStripControlHost(list) { Margin = Padding.Empty, AutoSize = false });
-            arrow.Click += (s, e) => ShowDropDown();
+            arrow.Click += (s, e) => { if (list.Visible) list.Hide(); else ShowDropDown(); };
+            list.LostFocus += (s, e) => list.Hide();
+            arrow.Paint += (s, e) => ControlPaint.DrawComboButton(e.Graphics, arrow.ClientRectangle, ButtonState.Normal);
             list.ItemCheck += (s, e) =>
             {
                 if (syncing) return;
@@ -119,11 +119,16 @@ namespace Telerik.WinControls.UI
             };
         }
 
+        /// <summary>Shows the check boxes under the control, over the rest of its form, until they lose the focus.</summary>
         public void ShowDropDown()
         {
-            list.Size = new Size(Width, Math.Max(20, Math.Min(10, Items.Count) * list.ItemHeight + 4));
-            ((ToolStripControlHost)drop.Items[0]).Size = list.Size;
-            drop.Show(this, new Point(0, Height));
+            var form = FindForm();
+            if (form == null) return;
+            if (list.Parent != form) form.Controls.Add(list);
+            list.Bounds = new Rectangle(form.PointToClient(PointToScreen(new Point(0, Height))), new Size(Width, Math.Max(20, Math.Min(10, Items.Count) * list.ItemHeight + 6)));
+            list.Visible = true;
+            list.BringToFront();
+            list.Focus();
         }
 
         private void Sync()
