@@ -190,7 +190,7 @@ namespace DlaNexo
         private void ZasilUserow(int idUsera)
         {
 
-            string sSQLUser = "SELECT Osoba_Id AS [IsUser], Nazwa AS [NazwaUser]";
+            string sSQLUser = "SELECT Osoba_Id AS [idUser], Nazwa AS [NazwaUser]";
             sSQLUser += " FROM ModelDanychContainer.Uzytkownicy";
             sSQLUser += " WHERE IsInRecycleBin = 0";
 
