@@ -80,7 +80,12 @@ namespace Telerik.WinControls.UI
         }
         public void BeginInit() { SuspendLayout(); } public void EndInit() { ResumeLayout(); } 
     }
-    public class RadDateTimePicker : DateTimePicker, ISupportInitialize { public void BeginInit() { SuspendLayout(); } public void EndInit() { ResumeLayout(); } }
+    public class RadDateTimePicker : DateTimePicker, ISupportInitialize
+    {
+        /// <summary>A text set is read as a date in any form DateTime.Parse takes (Mono's picker takes only its display format).</summary>
+        public override string Text { get { return base.Text; } set { DateTime d; if (DateTime.TryParse(value, out d)) Value = d; else base.Text = value; } }
+        public void BeginInit() { SuspendLayout(); } public void EndInit() { ResumeLayout(); } 
+    }
 
     public class RadPageViewPage : TabPage, ISupportInitialize { public void BeginInit() { SuspendLayout(); } public void EndInit() { ResumeLayout(); } }
     public class RadPageView : TabControl, ISupportInitialize
