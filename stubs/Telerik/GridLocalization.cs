@@ -180,7 +180,7 @@ namespace Telerik.WinControls.UI.Localization
         public const string UnpinRowMenuItem = "UnpinRowMenuItem";
     }
 
-    /// <summary>English texts of what the grid shows (group panel, empty grid, search row, filter row).</summary>
+    /// <summary>English texts of what the grid shows (group panel, empty grid, search row, new row).</summary>
     public class RadGridLocalizationProvider
     {
         public virtual string GetLocalizedString(string id)
@@ -190,8 +190,7 @@ namespace Telerik.WinControls.UI.Localization
                 case RadGridStringId.GroupingPanelDefaultMessage: return "Drag a column here to group by this column.";
                 case RadGridStringId.NoDataText: return "No data to display";
                 case RadGridStringId.SearchRowResultsOfLabel: return "of";
-                case RadGridStringId.SearchRowMatchCase: return "Match case";
-                case RadGridStringId.FilterFunctionContains: return "Contains";
+                case RadGridStringId.AddNewRowString: return "Click here to add a new row";
             }
             return string.Empty;
         }
