@@ -267,7 +267,7 @@ namespace Tests
             using (var sql = Baza())
             {
                 Zaloguj(sql);
-                var ds = Nowy(Z<IDokumentySprzedazy>(), d => d.NumerWewnetrzny = "FS 1/2026");
+                var ds = Nowy(Z<IDokumentySprzedazy>(), d => { });
                 // The name is written without spaces and dashes, and read as given.
                 Assert.True(N.Dokument_UstawPW(ds.Id, "FS", "Nr - zlecenia", "Z-7"));
                 Assert.Equal("Z-7", N.Dokument_PobierzPW(ds.Id, "FS", "Nrzlecenia"));

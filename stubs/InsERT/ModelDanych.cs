@@ -164,7 +164,6 @@ namespace InsERT.Moria.ModelDanych
     public class DokumentDS : Encja
     {
         private readonly EntityDataObjectBase polaWlasne = new EntityDataObjectBase();
-        public string NumerWewnetrzny { get; set; }
         public EntityDataObjectBase PobierzEncjeZaawansowanychPolWlasnych() { return polaWlasne; }
     }
 
@@ -324,11 +323,11 @@ namespace InsERT.Moria.Klienci
 
 namespace InsERT.Moria.Dokumenty
 {
-    public class KonfiguracjaDokumentu { public string Symbol { get; set; } }
+    public class KonfiguracjaDokumentu { }
 
     public class DomyslneKonfiguracje
     {
-        public KonfiguracjaDokumentu ZamowienieOdKlienta { get; } = new KonfiguracjaDokumentu { Symbol = "ZK" };
+        public KonfiguracjaDokumentu ZamowienieOdKlienta { get; } = new KonfiguracjaDokumentu();
     }
 
     public interface IKonfiguracje { DomyslneKonfiguracje DaneDomyslne { get; } }

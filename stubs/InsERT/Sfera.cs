@@ -12,7 +12,7 @@ using InsERT.Mox.Product;
 
 namespace InsERT.Mox.Product
 {
-    public enum ProductId { Subiekt, Rachmistrz, Rewizor, Gestor, Gratyfikant }
+    public enum ProductId { Subiekt }
 }
 
 namespace InsERT.Mox.DatabaseAccess
@@ -60,7 +60,7 @@ namespace InsERT.Moria.Sfera
         internal readonly string ConnectionString;
         private readonly Dictionary<Type, object> obiekty = new Dictionary<Type, object>();
         private readonly Dictionary<Type, IList> listy = new Dictionary<Type, IList>();
-        public string Operator { get; private set; }
+        private string zalogowany;
 
         internal Uchwyt(SqlConnection polaczenie, string connectionString)
         {
@@ -105,7 +105,7 @@ namespace InsERT.Moria.Sfera
         public bool ZalogujOperatora(string login, string haslo)
         {
             if (!SprawdzHaslo(login, haslo)) return false;
-            Operator = login;
+            zalogowany = login;
             return true;
         }
 
