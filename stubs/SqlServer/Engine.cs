@@ -26,6 +26,7 @@ namespace SqlServer
         public readonly string Db;
         readonly SqliteConnection con;
         readonly Rewriter rw;
+        bool noCount;
         readonly HashSet<string> attached = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         public Engine(Server server, string db, bool create)
@@ -128,6 +129,7 @@ namespace SqlServer
                 return new SqlError(515, $"Cannot insert the value NULL into column '{k.Groups[2].Value}', table '{k.Groups[1].Value}'; column does not allow nulls. INSERT fails.");
             if (m.StartsWith("UNIQUE constraint failed")) return new SqlError(2627, $"Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key ({m}).", 14);
             if ((k = Regex.Match(m, @"^Must add values for the following parameters: @?(\w+)")).Success) return new SqlError(137, $"Must declare the scalar variable \"@{k.Groups[1].Value}\".", 15);
+            if ((k = Regex.Match(m, @"^no such function: (.*)$")).Success) return new SqlError(195, $"'{k.Groups[1].Value}' is not a recognized built-in function name.", 15);
             if ((k = Regex.Match(m, @"near ""(.*)"": syntax error")).Success) return new SqlError(102, $"Incorrect syntax near '{k.Groups[1].Value}'.", 15);
             return new SqlError(50000, m);
         }
@@ -161,6 +163,7 @@ namespace SqlServer
                             if (branch != null) Run(new List<Node> { branch }, vars, outs);
                             break;
                         }
+                    case NoCount nc: noCount = nc.On; break;
                     case SetVar v: vars[v.Name] = v.Expr == null ? null : Value(v.Expr, vars); break;
                     case Return r: throw new ReturnSignal { Value = r.Expr.Count == 0 ? 0 : Convert.ToInt32(Value(r.Expr, vars)) };
                     case ProcDef p:
@@ -209,6 +212,7 @@ namespace SqlServer
             var src = Scalar("SELECT src FROM __stub_procs WHERE name = @n", new Dictionary<string, object> { ["n"] = ObjName(name) }) as string;
             if (src == null) throw new SqlError(2812, $"Could not find stored procedure '{name}'.");
             var def = (ProcDef)new Parser(src).Batch()[0];
+            def.Name = def.Name.Split('.').Last();
             var vars = new Dictionary<string, object>();
             int pos = 0;
             foreach (var a in args)
@@ -225,8 +229,10 @@ namespace SqlServer
                 if (p.Default == null) throw new SqlError(201, $"Procedure or function '{def.Name}' expects parameter '@{p.Name}', which was not supplied.");
                 vars[p.Name] = Typed(Value(new List<Tok> { p.Default }, vars), p.Type);
             }
+            bool saved = noCount;
             try { Run(def.Body, vars, outs); return 0; }
             catch (ReturnSignal r) { return r.Value; }
+            finally { noCount = saved; }
         }
 
         static object Typed(object v, string type)
@@ -243,6 +249,7 @@ namespace SqlServer
 
         void Statement(List<Tok> t, Dictionary<string, object> vars, List<Outcome> outs)
         {
+            if (t[0].Is("SELECT") && t.Count > 2 && t[1].K == T.Var && t[2].Op("=")) { SelectInto(t, vars); return; }
             string sql, table = null;
             List<KeyValuePair<string, string>> types = null;
             if (t[0].Is("CREATE") && t[1].Is("TABLE")) sql = CreateTable(t, out table, out types);
@@ -258,7 +265,7 @@ namespace SqlServer
                 {
                     using var r = cmd.ExecuteReader();
                     if (r.FieldCount > 0) outs.Add(new Outcome { Result = Read(r) });
-                    else outs.Add(new Outcome { Count = t[0].Is("INSERT") || t[0].Is("UPDATE") || t[0].Is("DELETE") ? r.RecordsAffected : -1 });
+                    else outs.Add(new Outcome { Count = !noCount && (t[0].Is("INSERT") || t[0].Is("UPDATE") || t[0].Is("DELETE")) ? r.RecordsAffected : -1 });
                 }
                 catch (SqliteException x) { throw Map(x); }
             }
@@ -267,6 +274,29 @@ namespace SqlServer
             foreach (var c in types ?? new List<KeyValuePair<string, string>>())
                 Scalar("INSERT OR REPLACE INTO __stub_types VALUES(@t, @c, @y)",
                     new Dictionary<string, object> { ["t"] = table.ToLowerInvariant(), ["c"] = c.Key.ToLowerInvariant(), ["y"] = c.Value });
+        }
+
+        /// <summary>SELECT @a = expr, @b = expr [FROM ...]: the variables take the last row's values (kept when there is none).</summary>
+        void SelectInto(List<Tok> t, Dictionary<string, object> vars)
+        {
+            int from = 1, depth = 0;
+            while (from < t.Count && !(depth == 0 && t[from].Is("FROM"))) { if (t[from].Op("(")) depth++; if (t[from].Op(")")) depth--; from++; }
+            var names = new List<string>();
+            var sql = new StringBuilder("SELECT ");
+            foreach (var item in Items(t, 1, from))
+            {
+                if (item.Count < 3 || item[0].K != T.Var || !item[1].Op("=")) throw new SqlError(141, "A SELECT statement that assigns a value to a variable must not be combined with data-retrieval operations.", 15);
+                names.Add(VarKey(item[0].S));
+                sql.Append(names.Count > 1 ? ", " : "").Append(rw.Emit(item, 2, item.Count));
+            }
+            sql.Append(' ').Append(rw.Emit(t, from, t.Count));
+            using var cmd = Command(sql.ToString(), vars);
+            try
+            {
+                using var r = cmd.ExecuteReader();
+                while (r.Read()) for (int i = 0; i < names.Count; i++) vars[names[i]] = r.IsDBNull(i) ? null : r.GetValue(i);
+            }
+            catch (SqliteException x) { throw Map(x); }
         }
 
         string TableOf(List<Tok> t, int at) { NameAt(t, at, out string table); return table; }
@@ -413,7 +443,7 @@ namespace SqlServer
                     decl = Scalar($"SELECT type FROM {Rewriter.Quote(cat)}.__stub_types WHERE tbl = lower(@t) AND col = lower(@c)",
                         new Dictionary<string, object> { ["t"] = tbl, ["c"] = col }) as string;
                 }
-                else if (!Regex.IsMatch(name, @"^[\w@#$]+$")) name = ""; // an expression without AS has no name
+                else if (!Regex.IsMatch(name, @"^[\p{L}_@#][\w@#$]*$")) name = ""; // an expression without AS has no name
                 var c = decl == null ? new Column() : KindOf(decl);
                 c.Name = name;
                 if (decl == null) c.Kind = (Kind)(-1);

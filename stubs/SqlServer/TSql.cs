@@ -107,6 +107,7 @@ namespace SqlServer
     sealed class Return : Node { public List<Tok> Expr; }
     sealed class DropProc : Node { public string Name; public bool IfExists; }
     sealed class NoOp : Node { }
+    sealed class NoCount : Node { public bool On; }
     sealed class ProcParam { public string Name, Type; public Tok Default; }
     sealed class ProcDef : Node
     {
@@ -205,8 +206,9 @@ namespace SqlServer
                     v.Expr = Until(end);
                     return v;
                 }
-                i = end; // SET NOCOUNT ON, SET ANSI_NULLS ON ...: session options, nothing to do
-                return new NoOp();
+                bool? noCount = At(i + 1).Is("NOCOUNT") ? At(i + 2).Is("ON") : (bool?)null;
+                i = end; // SET ANSI_NULLS ON and the like: session options with nothing to do here
+                return noCount == null ? new NoOp() : new NoCount { On = noCount.Value };
             }
             if (k.Is("RETURN")) { int end = End(i, false); i++; return new Return { Expr = Until(end) }; }
             if (k.Is("PRINT") || k.Is("COMMIT") || k.Is("ROLLBACK") || k.Is("BEGIN")) { i = End(i, false); return new NoOp(); }
@@ -519,6 +521,7 @@ namespace SqlServer
                 }
                 if (db.Equals(e.Db, StringComparison.OrdinalIgnoreCase)) names.RemoveAt(0);
                 else if (e.DatabaseExists(db)) { prefix = Quote(e.Attach(db)) + "."; names.RemoveAt(0); }
+                else if (!e.IsSchema("", db)) throw new SqlError(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
             }
             if (names.Count >= 2 && (names[0].Length == 0 || names[0].Equals("dbo", StringComparison.OrdinalIgnoreCase))) names.RemoveAt(0);
             if (names.Count == 2 && names[0].Equals("sys", StringComparison.OrdinalIgnoreCase))
