@@ -286,7 +286,7 @@ namespace Telerik.WinControls.UI
         {
             foreach (var strip in new[] { filterRow, newRowBoxes })
                 foreach (Control box in strip.Controls)
-                    box.Width = box.Name == "" ? (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) : Grid.Columns[box.Name].Width;
+                    box.Width = box.Name == "" ? (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) : Grid.Columns[box.Name]?.Width ?? box.Width;
         }
 
         /// <summary>Adds the new row's values to the data source, then raises UserAddedRow with the grid's row for it.</summary>
