@@ -39,8 +39,7 @@ namespace Tests
 
         private static string Text(object pdf) { return Encoding.ASCII.GetString((byte[])pdf); }
 
-        private static T Find<T>(Control root, string name) where T : Control { var f = root.Controls.Find(name, true); if (f.Length != 1) throw new Exception(name + " " + f.Length + " " + Tree(root)); return (T)f.Single(); }
-        static string Tree(Control c) { return c.Name + ":" + c.GetType().Name + "(" + string.Join(",", c.Controls.Cast<Control>().Select(Tree)) + ")"; }
+        private static T Find<T>(Control root, string name) where T : Control { return (T)root.Controls.Find(name, true).Single(); }
 
         private static Form Shown(Control c)
         {
@@ -259,13 +258,14 @@ namespace Tests
                 Edit(dgv, 0, "Nazwa", "Rzeczpospolita");
                 Assert.Equal("Rzeczpospolita", Scalar(cs, "SELECT Nazwa FROM __DPD_Kraje WHERE Kod='PL'"));
 
-                int nowy = dgv.NewRowIndex;
-                Edit(dgv, nowy, "Kod", "CZ");
-                Edit(dgv, nowy, "Opis", "Czechia");
-                Edit(dgv, nowy, "Nazwa", "Czechy");
-                dgv.Rows[nowy].Cells["Aktywny"].Value = false;
-                dgv.CurrentCell = dgv.Rows[0].Cells["Kod"];
-                Dialogs.Pump(() => Scalar(cs, "SELECT COUNT(*) FROM __DPD_Kraje").Equals(3));
+                // The user's new row: click the hint, fill the boxes, Enter.
+                var grid = Find<RadGridView>(ctr, "radGridKraje");
+                Func<string, Control> box = n => grid.Controls.Find(n, true).First(b => b.Parent.Parent != grid);
+                Raise(box("Kod").Parent.Parent.Controls.OfType<Label>().Single(), "OnClick", EventArgs.Empty);
+                box("Kod").Text = "CZ";
+                box("Opis").Text = "Czechia";
+                box("Nazwa").Text = "Czechy";
+                Raise(box("Nazwa"), "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 Assert.Equal(false, Scalar(cs, "SELECT Aktywny FROM __DPD_Kraje WHERE Kod='CZ' AND Nazwa='Czechy'"));
 
                 // Only active countries are listed, with Opis where Nazwa is missing.
@@ -277,6 +277,12 @@ namespace Tests
                 Assert.Equal(0, DB_DPD.DajKodKrajuDla(cs, "FR"));
                 ctr.FindForm().Close();
             }
+        }
+
+        /// <summary>Raises a control's own event as the user's click or key would.</summary>
+        private static void Raise(Control c, string on, EventArgs e)
+        {
+            c.GetType().GetMethod(on, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
         private static void Edit(DataGridView dgv, int row, string column, string text)

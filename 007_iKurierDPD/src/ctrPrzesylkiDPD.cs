@@ -65,8 +65,10 @@ namespace i_KurierDPD
         {
             if (Properties.Settings.Default.GV_Przesylki_PamietanieDaty)
             {
+                // Read before setting radDTOd, whose ValueChanged saves radDTDo's old value.
+                DateTime dtDo = Properties.Settings.Default.GV_Przesylki_DataDo;
                 radDTOd.Value = Properties.Settings.Default.GV_Przesylki_DataOd;
-                radDTDo.Value = Properties.Settings.Default.GV_Przesylki_DataDo;
+                radDTDo.Value = dtDo;
             }
             else
             {

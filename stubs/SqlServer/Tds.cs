@@ -395,7 +395,7 @@ namespace SqlServer
             B(0x81); U16((ushort)cols.Count);
             foreach (var c in cols)
             {
-                I32(0); U16(0x0001);
+                I32(0); U16(0x0009); // nullable; updatable unknown, as SQL Server says of a plain column
                 switch (c.Kind)
                 {
                     case Kind.Bit: B(0x68); B(1); break;
