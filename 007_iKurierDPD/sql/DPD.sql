@@ -90,8 +90,8 @@ GO
 -- The shipments sent from @DataOd to @DataDo, both days included, one row per parcel.
 CREATE PROCEDURE [dbo].[__DPD_DajPrzesylki] @DataOd datetime, @DataDo datetime
 AS
-SELECT P.packageId, K.parcelId, K.waybill, P.Typ, P.DataWysylki, P.Status, P.ref1,
-  K.Wydrukowano, K.DataWydruku, K.Potwierdzono, K.DataPotwierdzenia, K.id_potwierdzenia
+SELECT P.DataWysylki, K.waybill, P.Typ, P.Status, P.ref1, K.Wydrukowano, K.DataWydruku,
+  K.Potwierdzono, K.DataPotwierdzenia, P.packageId, K.parcelId, K.id_potwierdzenia
 FROM [dbo].[__DPD_Przesylki] AS P
 JOIN [dbo].[__DPD_Paczki] AS K ON (K.packageId = P.packageId)
 WHERE CAST(P.DataWysylki AS date) BETWEEN CAST(@DataOd AS date) AND CAST(@DataDo AS date)
