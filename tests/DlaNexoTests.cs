@@ -83,6 +83,9 @@ namespace Tests
                 // A company change keeps the user test off until the binaries are copied.
                 var testUser = C<RadLabel>(f, "radLBLtestUser");
                 Assert.False(testUser.Enabled);
+                // The deployment's binaries, at the path the dialog builds (under tests/run's MONO_IOMAP its backslashes part folders).
+                string insert = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "InsERT");
+                bool had = Directory.Exists(insert);
                 string src = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"InsERT\Deployments\Nexo\", "Dep_Test", "Binaries");
                 Directory.CreateDirectory(Path.Combine(src, "kopia_d1"));
                 File.WriteAllText(Path.Combine(src, "kopia_d1", "a.dll"), "x");
@@ -96,7 +99,7 @@ namespace Tests
                 finally { Environment.CurrentDirectory = cwd; }
                 Assert.True(File.Exists(Path.Combine(Bin, "kopia_d1", "a.dll")));
                 Directory.Delete(Path.Combine(Bin, "kopia_d1"), true);
-                Directory.Delete(Path.GetDirectoryName(src), true);
+                Directory.Delete(had ? Path.GetDirectoryName(src) : insert, true);
                 Assert.Contains("Proces kopiowania zakończono.", d.All);
                 Assert.True(testUser.Enabled);
 
