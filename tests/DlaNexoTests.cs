@@ -102,6 +102,12 @@ namespace Tests
                 Directory.Delete(had ? Path.GetDirectoryName(src) : insert, true);
                 Assert.Contains("Proces kopiowania zakończono.", d.All);
                 Assert.True(testUser.Enabled);
+                // With no deployment name found, nothing is copied and no message is shown.
+                Ile(sql.ConnectionString("Nexo_Firma"), "UPDATE InsLauncher.InstalledProducts SET DeploymentName = NULL; SELECT 0");
+                int shown = d.Texts.Count;
+                Do(f, "radLBPobierzDLL_Click");
+                Dialogs.Pump(() => false, 300);
+                Assert.Equal(shown, d.Texts.Count);
 
                 Do(f, "radLBLtestUser_Click");
                 Assert.Contains("sukcesem", Err(f, "errorProviderPolaczenieNexo", "radLBLtestUser"));

@@ -496,7 +496,7 @@ namespace DlaNexo
             string DeploymentName = Pomocne.DajDeploymentName(radPodmioty.Text.Length > 0 ? "Nexo_" + radPodmioty.Text : "", dbConnection);
 
             // With no deployment name found, nothing is copied and no message is shown.
-            if (DeploymentName != null)
+            if (!string.IsNullOrEmpty(DeploymentName))
             {
                 // Example: %LocalAppData%\InsERT\Deployments\Nexo\<DeploymentName>\Binaries is the
                 // source folder.
