@@ -272,8 +272,16 @@ namespace SqlServer
             if (table == null) return;
             if (!t[0].Is("ALTER")) Scalar("DELETE FROM __stub_types WHERE tbl = @t", new Dictionary<string, object> { ["t"] = table.ToLowerInvariant() });
             foreach (var c in types ?? new List<KeyValuePair<string, string>>())
+            {
                 Scalar("INSERT OR REPLACE INTO __stub_types VALUES(@t, @c, @y)",
                     new Dictionary<string, object> { ["t"] = table.ToLowerInvariant(), ["c"] = c.Key.ToLowerInvariant(), ["y"] = c.Value });
+                if (KindOf(c.Value).Kind != Kind.DateTime) continue;
+                // a datetime column keeps one text form, as SQL Server keeps one value: '2026-12-05' is stored as '2026-12-05 00:00:00.000'
+                string tq = Rewriter.Quote(table), cq = Rewriter.Quote(c.Key), norm = $"strftime('%Y-%m-%d %H:%M:%f', new.{cq})";
+                foreach (var ev in new[] { "INSERT", $"UPDATE OF {cq}" })
+                    Exec($"CREATE TRIGGER {Rewriter.Quote("__stub_" + table + "_" + c.Key + "_" + ev.Split(' ')[0])} AFTER {ev} ON {tq} " +
+                         $"WHEN {norm} IS NOT NULL AND new.{cq} <> {norm} BEGIN UPDATE {tq} SET {cq} = {norm} WHERE rowid = new.rowid; END");
+            }
         }
 
         /// <summary>SELECT @a = expr, @b = expr [FROM ...]: the variables take the last row's values (kept when there is none).</summary>
