@@ -41,9 +41,12 @@ namespace Tests
 
         private static T Find<T>(Control root, string name) where T : Control { return (T)root.Controls.Find(name, true).Single(); }
 
+        /// <summary>Closes the dialogs the code opens, leaving the test's own windows (tagged) open.</summary>
+        private static Dialogs Guard() { return new Dialogs(f => "test".Equals(f.Tag)); }
+
         private static Form Shown(Control c)
         {
-            var form = new Form { Width = 1000, Height = 500 };
+            var form = new Form { Width = 1000, Height = 500, Tag = "test" };
             c.Dock = DockStyle.Fill;
             form.Controls.Add(c);
             form.Show();
@@ -96,6 +99,7 @@ namespace Tests
         public void K1_ShipmentsList_RangeRefreshTogglesDatesAndLayout()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 Seed(cs);
@@ -141,11 +145,11 @@ namespace Tests
         public void K2_Labels_FetchShowPrintStoreShowStored()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 Seed(cs);
                 var ctr = Przesylki(cs, out var gv);
-                var dialogs = new Dialogs();
 
                 // Fetched labels of both parcels go to the viewer in one PDF.
                 Select(gv, 1001, 1002);
@@ -168,7 +172,6 @@ namespace Tests
                 Select(gv, 1003);
                 ctr.PokazEtykiety();
                 Assert.Contains("Nie można pokazać etykiety", dialogs.All);
-                dialogs.Dispose();
                 ctr.FindForm().Close();
             }
         }
@@ -177,11 +180,11 @@ namespace Tests
         public void K3_Confirmation_StoredWithSessionShownAndPrinted_OtherTypeSkipped()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 Seed(cs);
                 var ctr = Przesylki(cs, out var gv);
-                var dialogs = new Dialogs();
                 Select(gv, 1001, 1002, 1004);
                 var shown = Handed(ctr.ZrobPotwierdzenie).Single();
                 Assert.Contains("Przesyłka W1004 zostanie pominięta bo jest innego typu niż K", dialogs.All);
@@ -199,7 +202,6 @@ namespace Tests
                 Select(gv, 1001, 1002);
                 var printed = Handed(() => Assert.Throws<Win32Exception>(() => ctr.DrukujPotwierdzenie()));
                 Assert.Equal(new[] { stored }, printed);
-                dialogs.Dispose();
                 ctr.FindForm().Close();
             }
         }
@@ -208,17 +210,16 @@ namespace Tests
         public void K2_K3_RefusedCredentials_GiveMessages()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 Seed(cs, password: "");
                 var ctr = Przesylki(cs, out var gv);
-                var dialogs = new Dialogs();
                 Select(gv, 1001);
                 Assert.Empty(Handed(ctr.PobiezEtykiety));
                 Assert.Empty(Handed(ctr.ZrobPotwierdzenie));
                 Assert.Contains("Nie udało się pobrać etykiet.", dialogs.All);
                 Assert.Contains("Nie udało się pobrać potwierdzenia.", dialogs.All);
-                dialogs.Dispose();
                 ctr.FindForm().Close();
             }
         }
@@ -227,15 +228,14 @@ namespace Tests
         public void K4_Tracking_OpensWithWaybillAddress()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 Seed(cs);
                 var ctr = Przesylki(cs, out var gv);
-                var dialogs = new Dialogs();
                 Select(gv, 1003);
                 ctr.Sledz();
                 Assert.Contains(Settings.Default.URL_DPD_Sledzenia + "W1003", dialogs.All);
-                dialogs.Dispose();
                 ctr.FindForm().Close();
             }
         }
@@ -244,6 +244,7 @@ namespace Tests
         public void K5_Countries_EditorReachesTable_ListAndCodes()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 var db = new DB_DPD_Kraje();
@@ -297,6 +298,7 @@ namespace Tests
         public void K6_IdentificationChooserAndCredentials()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 Seed(cs);
@@ -327,6 +329,7 @@ namespace Tests
         public void K7_ServicesAndCurrencies()
         {
             using (var sql = Sql())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 foreach (var p in new[] { "Usługi|COD|Pobranie|1|K", "Usługi|CUD|Zwrot dokumentów|1|K", "Usługi|DOX|Dokumenty|0|K",
@@ -353,7 +356,7 @@ namespace Tests
         public void K8_ShipmentRecords_AndTheirErrorPaths()
         {
             using (var sql = Sql())
-            using (var dialogs = new Dialogs())
+            using (var dialogs = Guard())
             {
                 string cs = sql.ConnectionString("DB");
                 string bad = cs.Replace(SqlStub.Password, "zle");
@@ -390,8 +393,9 @@ namespace Tests
         [Fact]
         public void K9_SettingsDialog_SaveReopen_BadFidKeepsItOpen()
         {
+            using (var dialogs = Guard())
             {
-                var form = new UstawieniaDPD();
+                var form = new UstawieniaDPD { Tag = "test" };
                 form.Show();
                 Find<RadTextBox>(form, "axSerwisDPD").Text = "http://dpd.test/ws";
                 Find<RadMaskedEditBox>(form, "radFID").Text = "1234";
@@ -402,7 +406,7 @@ namespace Tests
                 Find<RadButton>(form, "radZapisz").PerformClick();
                 Assert.True(form.IsDisposed);
 
-                form = new UstawieniaDPD();
+                form = new UstawieniaDPD { Tag = "test" };
                 form.Show();
                 Assert.Equal("http://dpd.test/ws", Find<RadTextBox>(form, "axSerwisDPD").Text);
                 Assert.Equal(1234, Settings.Default.Wysylajacy_FID);
@@ -413,11 +417,8 @@ namespace Tests
                 Assert.True(Find<Panel>(form, "pnlWymiary").Enabled);
 
                 Find<RadMaskedEditBox>(form, "radFID").Text = "12a";
-                using (var dialogs = new Dialogs())
-                {
-                    Find<RadButton>(form, "radZapisz").PerformClick();
-                    Assert.Contains("Błąd:", dialogs.All);
-                }
+                Find<RadButton>(form, "radZapisz").PerformClick();
+                Assert.Contains("Błąd:", dialogs.All);
                 Assert.True(form.Visible);
                 form.Close();
             }
