@@ -15,9 +15,10 @@ using Settings = i_KurierDPD.Properties.Settings;
 
 namespace Tests
 {
-    public class KurierDPDTests
+    public class KurierDPDTests : IDisposable
     {
         public KurierDPDTests() { Settings.Default.Reset(); }
+        public void Dispose() { Settings.Default.Reset(); }
 
         private static SqlStub Sql() { return SqlStub.Start("DB=stubs/SqlServer/host.sql", "DB=007_iKurierDPD/sql/DPD.sql"); }
 
@@ -92,7 +93,10 @@ namespace Tests
         {
             var before = new HashSet<string>(Directory.GetFiles(Path.GetTempPath(), "*.pdf"));
             action();
-            return Directory.GetFiles(Path.GetTempPath(), "*.pdf").Where(f => !before.Contains(f)).Select(File.ReadAllBytes).ToList();
+            var written = Directory.GetFiles(Path.GetTempPath(), "*.pdf").Where(f => !before.Contains(f)).ToList();
+            var bytes = written.Select(File.ReadAllBytes).ToList();
+            written.ForEach(File.Delete);
+            return bytes;
         }
 
         [Fact]
