@@ -156,6 +156,7 @@ namespace Telerik.WinControls.UI
         private readonly ConditionalWeakTable<DataGridViewRow, GridViewRowInfo> rows = new ConditionalWeakTable<DataGridViewRow, GridViewRowInfo>();
         private readonly ConditionalWeakTable<DataGridViewColumn, GridViewDataColumn> columns = new ConditionalWeakTable<DataGridViewColumn, GridViewDataColumn>();
         private bool allowAddNewRow = true;
+        private MemoryStream keptLayout;
 
         public event GridViewCellEventHandler CellEndEdit;
         public event GridViewRowEventHandler UserAddedRow;
@@ -179,7 +180,16 @@ namespace Telerik.WinControls.UI
             Controls.Add(groupPanel);
             Grid.BindingContext = new BindingContext();
             Grid.Paint += PaintNoData;
-            Grid.DataBindingComplete += (s, e) => { Grid.AutoSizeColumnsMode = Grid.AutoSizeColumnsMode; BuildStrips(); };
+            // Mono's grid binds again when its handle is created and regenerates its bound columns, so the
+            // headers, widths, visibility and order set before that are kept here and put back after it.
+            Grid.HandleCreated += (s, e) => { if (Grid.DataSource != null) { keptLayout = new MemoryStream(); SaveLayout(keptLayout); keptLayout.Position = 0; } };
+            Grid.DataBindingComplete += (s, e) =>
+            {
+                Grid.AutoSizeColumnsMode = Grid.AutoSizeColumnsMode;
+                var kept = keptLayout;
+                keptLayout = null;
+                if (kept != null) LoadLayout(kept); else BuildStrips();
+            };
             Grid.ColumnWidthChanged += (s, e) => SizeStrips();
             Grid.ColumnStateChanged += (s, e) => BuildStrips();
             Grid.ColumnDisplayIndexChanged += (s, e) => BuildStrips();
