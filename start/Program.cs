@@ -19,7 +19,10 @@ namespace Start
             if (parametry.ShowDialog() != DialogResult.OK) return;
 
             string sConStr = DlaNexo.Pomocne.Deszyfruj(parametry.Get_Connection);
-            var logowanie = new LogowanieNexo(parametry.Get_User, new SqlConnection(sConStr));
+            // Opened here: this constructor reads the user list without opening the connection.
+            var polaczenie = new SqlConnection(sConStr);
+            polaczenie.Open();
+            var logowanie = new LogowanieNexo(parametry.Get_User, polaczenie);
             if (!logowanie.IsAuthenticated) return;
 
             Application.Run(new OknoGlowne(sConStr, parametry.Get_User));

@@ -17,9 +17,9 @@ namespace Tests
     public class DlaNexoTests
     {
         const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
-        static T C<T>(object o, string name) => (T)o.GetType().GetField(name, Priv).GetValue(o);
-        static void Do(object o, string handler) => o.GetType().GetMethod(handler, Priv).Invoke(o, new object[] { null, EventArgs.Empty });
-        static string Err(object f, string provider, string control) => C<ErrorProvider>(f, provider).GetError(C<Control>(f, control));
+        internal static T C<T>(object o, string name) => (T)o.GetType().GetField(name, Priv).GetValue(o);
+        internal static void Do(object o, string handler) => o.GetType().GetMethod(handler, Priv).Invoke(o, new object[] { null, EventArgs.Empty });
+        internal static string Err(object f, string provider, string control) => C<ErrorProvider>(f, provider).GetError(C<Control>(f, control));
         static string Bin => Path.GetDirectoryName(typeof(N).Assembly.Location);
 
         // The form the dialogs write and parse back.
