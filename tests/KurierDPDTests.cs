@@ -409,6 +409,10 @@ namespace Tests
                 Find<RadDropDownList>(form, "DDLFormatyEtykiet").SelectedIndex = 1;
                 Find<RadButton>(form, "radZapisz").PerformClick();
                 Assert.True(form.IsDisposed);
+                // Read back from the saved file: a changed value and an unchanged default are both kept.
+                var zapisane = new Settings();
+                Assert.Equal(1234, zapisane.Wysylajacy_FID);
+                Assert.Equal(Settings.Default.Properties["GV_Przesylki_Default"].DefaultValue, zapisane.GV_Przesylki_Default);
 
                 form = new UstawieniaDPD { Tag = "test" };
                 form.Show();

@@ -57,7 +57,7 @@ namespace Tests
         public void P3_ShowAndPrintPdf_WriteTheBytesAndHandThemToTheShell()
         {
             byte[] pdf = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n");
-            foreach (Action<byte[]> job in new Action<byte[]>[] { P.PokazPDF, P.WydrukujPDF })
+            foreach (Action<byte[]> job in new Action<byte[]>[] { P.PokazPDF, b => P.WydrukujPDF(b) })
             {
                 DateTime before = DateTime.UtcNow.AddSeconds(-1);
                 // Here the shell refuses to open a file that is not a program: the hand-over was made.

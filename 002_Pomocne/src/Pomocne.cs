@@ -249,13 +249,15 @@ namespace Pomocne
         /// Wydruk bezpośredni gotowego pdf
         /// </summary>
         /// <param name="file"></param>
-        public static void WydrukujPDFzPliku(String file) {
+        /// <param name="drukarka">nazwa drukarki; pusta to drukarka domyślna</param>
+        public static void WydrukujPDFzPliku(String file, string drukarka = null) {
             // The shell "PrintTo" verb of the app registered for the file extension does the
             // printing, so a PDF handler must be installed.
             Process export = new Process();
             export.StartInfo.FileName = file;
             export.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             export.StartInfo.Verb = "PrintTo";
+            if (!string.IsNullOrEmpty(drukarka)) export.StartInfo.Arguments = "\"" + drukarka + "\"";
             export.StartInfo.CreateNoWindow = true;
             export.Start();
             // This waits up to 4 seconds and then returns, whether or not the print process has
@@ -281,7 +283,8 @@ namespace Pomocne
         /// Drukuje PDF z podanych danych
         /// </summary>
         /// <param name="b"></param>
-        public static void WydrukujPDF(byte[] b) {
+        /// <param name="drukarka">nazwa drukarki; pusta to drukarka domyślna</param>
+        public static void WydrukujPDF(byte[] b, string drukarka = null) {
             if (b != null) {
                 //GERENRUJEMY PLIK TYMCZASOWY
                 string sFileName;
@@ -302,7 +305,7 @@ namespace Pomocne
 
                 // The temp file is not deleted here, because the printing application reads it
                 // after this call returns.
-                Pomocne.WydrukujPDFzPliku(sFileName);
+                Pomocne.WydrukujPDFzPliku(sFileName, drukarka);
             }
         }
 

@@ -9,7 +9,7 @@ namespace PomocnePDF
     {
         public static void Drukuj(byte[] pdf, PrinterSettings drukarka)
         {
-            Pomocne.Pomocne.WydrukujPDF(pdf);
+            Pomocne.Pomocne.WydrukujPDF(pdf, drukarka?.PrinterName);
         }
 
         public static void Wyswietl(byte[] pdf, PrinterSettings drukarka)
