@@ -144,7 +144,7 @@ namespace Tests
                 Assert.Equal(grupa.Id, N.Towary_PobierzNazwyGrup().Single().ID);
                 Assert.Equal(new[] { "Kolor" }, N.Towary_PobierzNazwyPW());
                 Assert.Equal(new[] { "Detaliczny", "Ewidencyjna" }, N.Towary_PobierzNazwyCen().Select(c => c.Nazwa));
-                Assert.Equal(new[] { "czerwony", "czerwony" }, N.Towary_PobierzWszystkieWartosciDlaPW(1).Select(p => p.Nazwa));
+                Assert.Equal(new[] { "czerwony" }, N.Towary_PobierzWszystkieWartosciDlaPW(1).Select(p => p.Nazwa));
                 Assert.Same(a, N.Asortyment_Szukaj("590", NexoRozpoznajTowarPo.KodKreskowy));
                 Assert.Same(a, N.Asortyment_Szukaj(new LineItem { KodKreskowy = "D-1" }, NexoRozpoznajTowarPo.SymbolDostawcy));
                 Assert.Same(u, N.Asortyment_Szukaj(new LineItem { Nazwa = "Montaż" }, NexoRozpoznajTowarPo.Nazwa));
@@ -242,6 +242,7 @@ namespace Tests
 
                 Assert.Same(ab, N.Kontrahent_ZnajdzKontrahenta(K("", "111")));
                 Assert.Equal("S1", N.Kontrahent_ZnajdzKontrahenta(K("", "", "S1"), NexoRozpoznajKontrahentaPo.Symbol).Symbol);
+                Assert.Equal("S1", N.Kontrahent_ZnajdzKontrahenta(new SubKontrahent { NIPUE = "PL5260250995" }, NexoRozpoznajKontrahentaPo.NIPUE).Symbol);
                 Assert.Equal("S1", N.Kontrahent_Szukaj("526-025-09-95").Symbol);
                 Assert.Equal("S1", N.Kontrahent_Szukaj("PL5260250995", NexoRozpoznajKontrahentaPo.NIPUE).Symbol);
                 Assert.Null(N.Kontrahent_Szukaj("Nikt", NexoRozpoznajKontrahentaPo.Nazwa));

@@ -17,5 +17,16 @@ namespace NexoHelperClass
             Nazwa = nazwa;
         }
 
+        public override bool Equals(object obj)
+        {
+            subPW inny = obj as subPW;
+            return inny != null && ID == inny.ID && Nazwa == inny.Nazwa;
+        }
+
+        public override int GetHashCode()
+        {
+            return ID.GetHashCode() ^ (Nazwa ?? "").GetHashCode();
+        }
+
     }
 }

@@ -1401,12 +1401,12 @@ namespace NexoHelperClass.Core
                     }
                     break;
                 case NexoRozpoznajKontrahentaPo.NIPUE:
-                    if (pKontrahent.NIP != "")
+                    if (pKontrahent.NIPUE != "")
                     {
                         // NIPUE is matched in memory after loading every entity, so cost grows
                         // with the whole customer table.
                         List<Podmiot> podmioty2 = podmioty.Dane.Wszystkie().ToList();
-                        return podmioty2.Where(p => p.NIPUE == pKontrahent.NIP).FirstOrDefault();
+                        return podmioty2.Where(p => p.NIPUE == pKontrahent.NIPUE).FirstOrDefault();
                     }
                     else
                     {
