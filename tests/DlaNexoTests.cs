@@ -19,7 +19,20 @@ namespace Tests
         const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
         internal static T C<T>(object o, string name) => (T)o.GetType().GetField(name, Priv).GetValue(o);
         internal static void Do(object o, string handler) => o.GetType().GetMethod(handler, Priv).Invoke(o, new object[] { null, EventArgs.Empty });
-        internal static string Err(object f, string provider, string control) => C<ErrorProvider>(f, provider).GetError(C<Control>(f, control));
+        static string Err(object f, string provider, string control) => C<ErrorProvider>(f, provider).GetError(C<Control>(f, control));
+        /// <summary>Drives the login dialog: reads its user list (id=name), logs in with a wrong password, then with
+        /// the right one ("tajne"), and closes it if it stays open; gives the list and the error shown for the wrong try.</summary>
+        internal static (string lista, string blad) ZlymPotemDobrymHaslem(Form f)
+        {
+            string lista = string.Join(",", C<RadDropDownList>(f, "radDDLuzytkownicy").Items.Select(i => i.Value + "=" + i.Text));
+            C<RadTextBox>(f, "radTBhaslo").Text = "zle";
+            Do(f, "radBTNloguj_Click");
+            string blad = Err(f, "errorProvider1", "radBTNloguj");
+            C<RadTextBox>(f, "radTBhaslo").Text = "tajne";
+            Do(f, "radBTNloguj_Click");
+            if (f.Visible) f.Close();
+            return (lista, blad);
+        }
         static string Bin => Path.GetDirectoryName(typeof(N).Assembly.Location);
 
         // The form the dialogs write and parse back.
@@ -161,13 +174,7 @@ namespace Tests
                 using (new Dialogs(f =>
                 {
                     if (!(f is LogowanieNexo)) return false;
-                    lista = string.Join(",", C<RadDropDownList>(f, "radDDLuzytkownicy").Items.Select(i => i.Value + "=" + i.Text));
-                    C<RadTextBox>(f, "radTBhaslo").Text = "zle";
-                    Do(f, "radBTNloguj_Click");
-                    blad = Err(f, "errorProvider1", "radBTNloguj");
-                    C<RadTextBox>(f, "radTBhaslo").Text = "tajne";
-                    Do(f, "radBTNloguj_Click");
-                    if (f.Visible) f.Close();
+                    (lista, blad) = ZlymPotemDobrymHaslem(f);
                     return true;
                 }))
                 {

@@ -49,13 +49,7 @@ namespace Tests
                     }
                     if (f is LogowanieNexo)
                     {
-                        uzytkownicy = string.Join(",", C<RadDropDownList>(f, "radDDLuzytkownicy").Items.Select(i => i.Value + "=" + i.Text));
-                        C<RadTextBox>(f, "radTBhaslo").Text = "zle";
-                        Do(f, "radBTNloguj_Click");
-                        blad = Err(f, "errorProvider1", "radBTNloguj");
-                        C<RadTextBox>(f, "radTBhaslo").Text = "tajne";
-                        Do(f, "radBTNloguj_Click");
-                        if (f.Visible) f.Close();
+                        (uzytkownicy, blad) = ZlymPotemDobrymHaslem(f);
                         return true;
                     }
                     if (f is OknoGlowne g)
