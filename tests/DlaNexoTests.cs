@@ -39,10 +39,12 @@ namespace Tests
         static string Cs(SqlStub sql, string db, string pass = null) =>
             $"Persist Security Info=True;User ID={SqlStub.Login};Password={pass ?? SqlStub.Password};Initial Catalog={db};Data Source={sql.Server}";
 
-        // A server with one Nexo company (Nexo_Firma: an active and a deleted user) and one other database.
+        // A server with one Nexo company (Nexo_Firma: an active and a deleted user), one other database
+        // and one listed before them that the login cannot open (Baza: not a database file).
         static SqlStub Serwer()
         {
             var sql = SqlStub.Start("Nexo_Firma=stubs/SqlServer/host.sql", "Inna=stubs/SqlServer/host.sql");
+            File.WriteAllText(Path.Combine(sql.DataDir, "Baza.db"), "nie baza");
             using (var c = new SqlConnection(sql.ConnectionString("Nexo_Firma")))
             {
                 c.Open();

@@ -218,9 +218,9 @@ namespace DlaNexo
 
                                 using (SqlConnection t_Conn = new SqlConnection(ZrobTestConnString(strDb)))
                                 {
-                                    t_Conn.Open();
                                     try
                                     {
+                                        t_Conn.Open();
                                         using (SqlCommand innerCommand = new SqlCommand("SELECT Name, VersionMajor, VersionMinor, VersionBuild, VersionRevision " +
                                                                                         "FROM InsLauncher.InstalledProducts", t_Conn))
                                         {
@@ -241,7 +241,11 @@ namespace DlaNexo
                     }
                 }
             }
-            catch (Exception art) { }
+            catch (Exception art)
+            {
+                errorProviderPolaczenieSQL.Icon = DlaNexo.Properties.Resources._16_not_ok;
+                errorProviderPolaczenieSQL.SetError(radLBLtestSQL, "Błąd połączenia ..." + art.Message);
+            }
             finally
             {
                 // Selecting the first podmiot fires its handler, which reloads users.

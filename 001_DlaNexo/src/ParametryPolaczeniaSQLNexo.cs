@@ -178,11 +178,11 @@ namespace DlaNexo
                                 // first connection busy until the loop ends.
                                 using (SqlConnection connectionDB = new SqlConnection(ZrobTestConnString(strDatabase)))
                                 {
-                                    connectionDB.Open();
-                                    // A database without an InsLauncher.InstalledProducts table
-                                    // throws here and is skipped.
+                                    // A database the login cannot open, or one without an
+                                    // InsLauncher.InstalledProducts table, throws here and is skipped.
                                     try
                                     {
+                                        connectionDB.Open();
                                         using (SqlCommand cmdNexo = new SqlCommand("SELECT Name, VersionMajor, VersionMinor, VersionBuild, VersionRevision FROM InsLauncher.InstalledProducts",connectionDB))
                                         {
                                             using (SqlDataReader readData = cmdNexo.ExecuteReader())
@@ -206,7 +206,11 @@ namespace DlaNexo
                     }
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                errorProviderPolaczenieSQL.Icon = global::DlaNexo.Properties.Resources._16_not_ok;
+                errorProviderPolaczenieSQL.SetError(radLBLtestSQL, "Błąd połączenia ..." + ex.Message);
+            }
             finally
             {
                 // The first company is selected only when at least one was found.
