@@ -96,7 +96,7 @@ namespace DlaNexo
                         }
 
                         radUserSQL.Enabled = !radAutentykacja.Checked;
-                        radHasloUzytkownika.Enabled = !radAutentykacja.Checked;
+                        radUserSQLHaslo.Enabled = !radAutentykacja.Checked;
 
                     }
                     else if (s.IndexOf("User ID", 0) > -1)
@@ -522,6 +522,7 @@ namespace DlaNexo
                     process.Start();
                     // Blocks the dialog until the copy process exits.
                     process.WaitForExit();
+                    process.Dispose();
                     RadMessageBox.Show(this, "Proces kopiowania zakończono.", "Dostosowanie DLL", MessageBoxButtons.OK, RadMessageIcon.Info);
 
                     // Re-enables the user login test for the current podmiot.
