@@ -302,6 +302,7 @@ namespace DlaNexo
             }
             FileInfo[] files = dir.GetFiles();
             ctrProgressBar.Maximum = files.Count();
+            ctrProgressBar.Value = 0;
             foreach (FileInfo file in files)
             {
                 string tempPath = Path.Combine(destDirName, file.Name);
@@ -317,7 +318,9 @@ namespace DlaNexo
                 {
                     string tempPath = Path.Combine(destDirName, subdir.Name);
                     DirectoryCopy(subdir.FullName, tempPath, ref ctrProgressBar, copySubDirs);
-                    ctrProgressBar.Value += 1;
+                    // The subfolder's copy set its own range, so this folder's range is set again.
+                    ctrProgressBar.Maximum = dirs.Count();
+                    ctrProgressBar.Value = Array.IndexOf(dirs, subdir) + 1;
                 }
             }
         }
