@@ -149,6 +149,13 @@ namespace Tests
                 Application.DoEvents();
                 Assert.Equal("FR", table.Rows[1]["Kraj"]);
                 Assert.Equal("PL", table.Rows[0]["Kraj"]);
+
+                // A read-only column keeps its textbox read-only and shows no combo.
+                cond.ReadOnly = true;
+                grid.CurrentCell = new DataGridCell(1, 0);
+                Application.DoEvents();
+                Assert.True(cond.TextBox.ReadOnly);
+                Assert.False(cond.ColumnComboBox.Visible);
             }
         }
 

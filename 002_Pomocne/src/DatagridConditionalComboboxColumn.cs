@@ -65,8 +65,8 @@ namespace Pomocne
         }
 
         /// <summary>
-        /// The base edit runs first so the TextBox is already positioned. The combo is then laid
-        /// over it with the same location and width.
+        /// The base edit runs first so the TextBox is already positioned and, for a read-only cell,
+        /// read-only. The combo is then laid over an editable one with the same location and width.
         /// </summary>
         protected override void Edit(CurrencyManager source, int rowNum, Rectangle bounds, bool readOnly, string instantText, bool cellIsReadOnly) {
             base.Edit(source, rowNum, bounds, readOnly, instantText, cellIsReadOnly);
@@ -78,7 +78,7 @@ namespace Pomocne
                 StartedEditing(this, EventArgs.Empty);
             }
 
-            if(ShowComboBox){
+            if(ShowComboBox && !TextBox.ReadOnly){
                 ColumnComboBox.Parent = TextBox.Parent;
                 ColumnComboBox.Location = TextBox.Location;
                 ColumnComboBox.Size = new Size(TextBox.Size.Width, ColumnComboBox.Size.Height);
