@@ -112,7 +112,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DajKursId_NewestTableOnOrBeforeTheDateGivenAsText()
+        public void DajKursId_NewestTableOnOrBeforeTheDate_InAnyClientCulture()
         {
             using (var sql = Start())
             using (var c = Open(sql, "ERP"))
@@ -124,6 +124,11 @@ namespace Tests
                 Assert.Equal(1, P.DajKursId(c, new DateTime(2026, 12, 4), 1));
                 Assert.Equal(2, P.DajKursId(c, new DateTime(2026, 12, 5), 1));
                 Assert.Equal(0, P.DajKursId(c, new DateTime(2026, 11, 1), 1));
+                // A client culture that writes the day first reads the same tables.
+                var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+                try { Assert.Equal(1, P.DajKursId(c, new DateTime(2026, 12, 4), 1)); }
+                finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
                 Assert.Equal(0, Boxed(() => P.DajKursId(e, new DateTime(2026, 12, 4), 1), out string t));
                 Assert.NotEmpty(t);
             }

@@ -462,10 +462,11 @@ namespace Pomocne
                     sc.CommandType = CommandType.Text;
                     sc.Connection = connection;
                     // This picks the newest rate table dated on or before dData for that bank. The
-                    // result is 0 if none exists or on error. The date is inserted as text in the
-                    // current culture's short date format.
-                    sc.CommandText = string.Format("SELECT TOP 1 wtk_ID AS [ID] FROM sl_WalutaTabelaKursow WHERE wtk_IdBanku={1} AND wtk_Data<='{0}' ORDER BY wtk_Data DESC",
-                        dData.ToShortDateString(), idBanku);
+                    // result is 0 if none exists or on error. The day of dData is passed as a
+                    // parameter, so no date format is involved.
+                    sc.CommandText = string.Format("SELECT TOP 1 wtk_ID AS [ID] FROM sl_WalutaTabelaKursow WHERE wtk_IdBanku={0} AND wtk_Data<=@data ORDER BY wtk_Data DESC",
+                        idBanku);
+                    sc.Parameters.AddWithValue("@data", dData.Date);
 
                     using (SqlDataReader dr = sc.ExecuteReader()) {
                         if (dr.HasRows) {
