@@ -165,9 +165,9 @@ namespace Tests
                 Assert.Equal(0, P.DajIloscDniDlaTerminuPlatnosci(c, 2));
                 Assert.Equal(new DateTime(2026, 3, 15), P.DajTerminPlatnosciDla(c, 1, new DateTime(2026, 3, 1)));
 
-                // DajIloscDni... swallows the error silently; DajTerminPlatnosciDla shows it and keeps the date
+                // Both show the error; DajIloscDni... gives 0 and DajTerminPlatnosciDla keeps the date
                 Assert.Equal(0, Boxed(() => P.DajIloscDniDlaTerminuPlatnosci(e, 1), out string t1));
-                Assert.Equal("", t1);
+                Assert.NotEmpty(t1);
                 Assert.Equal(new DateTime(2026, 3, 1), Boxed(() => P.DajTerminPlatnosciDla(e, 1, new DateTime(2026, 3, 1)), out string t2));
                 Assert.NotEmpty(t2);
             }

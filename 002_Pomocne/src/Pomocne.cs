@@ -525,7 +525,7 @@ namespace Pomocne
         /// <param name="idTP"></param>
         /// <returns></returns>
         public static int DajIloscDniDlaTerminuPlatnosci(SqlConnection connection, int idTP) {
-            // Errors are swallowed silently here and the result is 0, the same as for a missing
+            // On error the message is shown and the result is 0, the same as for a missing
             // payment form.
             int iResult = 0;
             try {
@@ -542,7 +542,8 @@ namespace Pomocne
                         }
                     }
                 }
-            } catch {
+            } catch (Exception exc) {
+                MessageBox.Show(exc.Message);
             }
 
             return iResult;
