@@ -274,6 +274,7 @@ namespace Tests
             {
                 string cs = sql.ConnectionString("DB");
                 string path = Skrypt("CREATE TABLE Rejestr (a int)", "GO--", "INSERT INTO Rejestr VALUES (1)");
+                string stary = Skrypt("CREATE TABLE Starszy (a int)"), pozniej = Skrypt("INSERT INTO Pozniej VALUES (1)");
                 using (var reg = new ScrReg(cs))
                 {
                     Assert.Equal(ScrRegResult.Ok, reg.RegisterScript(path));
@@ -281,8 +282,21 @@ namespace Tests
                     Assert.Equal(1, Ile(cs, "SELECT COUNT(*) FROM Rejestr"));
                     Assert.Equal(ScrRegResult.Blad, reg.RegisterScript(path + ".brak"));
                     Assert.IsType<FileNotFoundException>(reg.LastError);
+
+                    // The fingerprint is 64-bit .NET Framework's string hash in every runtime, and one
+                    // stored by a 32-bit process is found too.
+                    Assert.Equal(1, Ile(cs, "SELECT COUNT(*) FROM __welrobexScrReg WHERE HashId = -144190352"));
+                    Ile(cs, "INSERT INTO __welrobexScrReg VALUES (-1936937213); SELECT 0");
+                    Assert.Equal(ScrRegResult.Istnieje, reg.RegisterScript(stary));
+                    // A failed script is reported and retried.
+                    Assert.Equal(ScrRegResult.Blad, reg.RegisterScript(pozniej));
+                    Ile(cs, "CREATE TABLE Pozniej (a int); SELECT 0");
+                    Assert.Equal(ScrRegResult.Ok, reg.RegisterScript(pozniej));
+                    Assert.Equal(1, Ile(cs, "SELECT COUNT(*) FROM Pozniej"));
                 }
                 File.Delete(path);
+                File.Delete(stary);
+                File.Delete(pozniej);
             }
         }
     }

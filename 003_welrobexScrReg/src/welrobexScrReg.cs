@@ -55,14 +55,33 @@ namespace welrobexScrReg
                         StreamReader sr = new StreamReader(path);
                         string script = sr.ReadToEnd();
                         // The fingerprint is the string hash of the whole file text, so any change
-                        // to the content, even whitespace, counts as a new script.
-                        int hash = script.GetHashCode();
+                        // to the content, even whitespace, counts as a new script. It is worked out
+                        // as 64-bit .NET Framework's string.GetHashCode does, so every process and
+                        // runtime gets the same value; hash32, the 32-bit form, still finds a script
+                        // that a 32-bit process registered.
+                        int hash = 5381, hash2 = 5381, hash32 = (5381 << 16) + 5381, hash32b = hash32;
+                        for (int n = 0; n < script.Length && script[n] != '\0'; n += 2)
+                        {
+                            hash = ((hash << 5) + hash) ^ script[n];
+                            if (n + 1 == script.Length || script[n + 1] == '\0')
+                                break;
+                            hash2 = ((hash2 << 5) + hash2) ^ script[n + 1];
+                        }
+                        for (int n = 0; n < script.Length; n += 4)
+                        {
+                            hash32 = ((hash32 << 5) + hash32 + (hash32 >> 27)) ^ (script[n] | (n + 1 < script.Length ? script[n + 1] << 16 : 0));
+                            if (n + 2 < script.Length)
+                                hash32b = ((hash32b << 5) + hash32b + (hash32b >> 27)) ^ (script[n + 2] | (n + 3 < script.Length ? script[n + 3] << 16 : 0));
+                        }
+                        hash += hash2 * 1566083941;
+                        hash32 += hash32b * 1566083941;
                         sr.Close();
 
 
                         cmd.CommandType = System.Data.CommandType.Text;
-                        cmd.CommandText = "select count(1) from __welrobexScrReg where HashId = @HashId";
+                        cmd.CommandText = "select count(1) from __welrobexScrReg where HashId = @HashId or HashId = @HashId32";
                         cmd.Parameters.AddWithValue("@HashId", hash);
+                        cmd.Parameters.AddWithValue("@HashId32", hash32);
                         int count = Convert.ToInt32(cmd.ExecuteScalar());
                         if (count > 0)
                         {
@@ -70,8 +89,9 @@ namespace welrobexScrReg
                         }
                         else
                         {
-                            // The hash is stored before the script runs, so if InstallScript
-                            // throws, the row stays and later calls report Istnieje.
+                            // The hash is stored before the script runs. If a batch fails the row
+                            // is deleted again and the call gives Blad, so a later call retries it;
+                            // only if InstallScript throws does the row stay.
                             using (SqlCommand cmd1 = con.CreateCommand())
                             {
                                 cmd1.CommandType = System.Data.CommandType.Text;
@@ -80,7 +100,12 @@ namespace welrobexScrReg
                                 cmd1.ExecuteNonQuery();
                             }
                             Instalator i = new Instalator();
-                            i.InstallScript(path, con);
+                            if (!i.InstallScript(path, con))
+                            {
+                                cmd.CommandText = "delete from __welrobexScrReg where HashId = @HashId";
+                                cmd.ExecuteNonQuery();
+                                throw new Exception("Nie udało się zainstalować skryptu " + path);
+                            }
                             res = ScrRegResult.Ok;
                         }
                     }
