@@ -207,6 +207,12 @@ namespace Tests
                 Assert.Equal(12.50M, t.PobierzCene());
                 Assert.False(t.DodajCeneTowaru("abc"));
                 Assert.Equal(0M, t.PobierzCene());
+                // Thousand separators, and a culture whose comma groups thousands, read the same price.
+                Assert.True(t.DodajCeneTowaru("1.234,56 PLN"));
+                Assert.Equal(1234.56M, t.PobierzCene());
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                Assert.True(t.DodajCeneTowaru("12.50 zł"));
+                Assert.Equal(12.50M, t.PobierzCene());
             }
             finally { Thread.CurrentThread.CurrentCulture = culture; }
 

@@ -206,17 +206,19 @@ namespace SubObjects
 		public bool DodajCeneTowaru(string cenaS)
 		{
 			// Currency marks are stripped before parsing. "PLN" is removed before "zl", and a
-			// price written with thousand separators such as "1.234,56" becomes "1,234,56".
+			// price written with thousand separators such as "1.234,56" becomes "1234,56".
 			cenaS = cenaS.Replace("PLN", "");
 			cenaS = cenaS.Replace("zł", "");
 			cenaS = cenaS.Replace("zl", "");
 			cenaS = cenaS.Replace(".", ",");
-			// TryParse and Parse use the current culture. Dots are turned into commas first, so
-			// "12.50 zł" is read as 12,50 only where the comma is the decimal separator; a failed
-			// parse still leaves the price at zero.
-			if (decimal.TryParse(cenaS, out CenaKartotekowaNetto))
+			if (cenaS.IndexOf(',') != cenaS.LastIndexOf(','))
+				cenaS = cenaS.Substring(0, cenaS.LastIndexOf(',')).Replace(",", "") + cenaS.Substring(cenaS.LastIndexOf(','));
+			// Dots are turned into commas first and the comma is read as the decimal separator
+			// whatever the machine's culture, so "12.50 zł" is 12,50; a failed parse still leaves
+			// the price at zero.
+			if (decimal.TryParse(cenaS, NumberStyles.Number, CultureInfo.GetCultureInfo("pl-PL"), out CenaKartotekowaNetto))
 			{
-				CenaKartotekowaNetto = decimal.Parse(cenaS);
+				CenaKartotekowaNetto = decimal.Parse(cenaS, CultureInfo.GetCultureInfo("pl-PL"));
 				return true;
 			}
 			return false;
