@@ -145,6 +145,10 @@ namespace Tests
                 Assert.Equal("5", kopia.Rows[1].Cells["Ile"].Value);
                 PomocneGridView.ZasilGVZXML(ref kopia, "<nie-xml");
                 Assert.Equal(2, kopia.RowCount);
+                // Text with '&' and '<' goes out as XML and comes back as it was.
+                table.Rows[0]["Kod"] = "A&B <C>";
+                PomocneGridView.ZasilGVZXML(ref kopia, PomocneGridView.DajXMLDlaGV(ref gv, "Kraje", "Kraj"));
+                Assert.Equal("A&B <C>", kopia.Rows[0].Cells["Kod"].Value);
                 var pusta = new RadGridView();
                 Assert.Equal("", PomocneGridView.DajXMLDlaGV(ref pusta));
 

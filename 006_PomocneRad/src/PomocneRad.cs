@@ -503,9 +503,9 @@ namespace PomocneRad
         }
 
         /// <summary>
-        /// Builds XML with column names as element names and cell values inserted unescaped; a
-        /// value with "&lt;" or "&amp;", or a column name that is not a valid XML name, gives
-        /// invalid XML. With no rows it returns an empty string, not an empty root.
+        /// Builds XML with column names as element names and cell values escaped; a column name
+        /// that is not a valid XML name gives invalid XML. With no rows it returns an empty
+        /// string, not an empty root.
         /// </summary>
         public static string DajXMLDlaGV(ref RadGridView gv, string sRoot = "Rows", string sElement = "Row")
         {
@@ -518,7 +518,7 @@ namespace PomocneRad
                     sb.AppendLine(string.Format("<{0}>", sElement));
                     for (int j = 0; j < gv.ColumnCount; j++)
                     {
-                        sb.Append(string.Format("<{0}>{1}</{0}>", gv.Columns[j].Name, Convert.ToString(gv.Rows[i].Cells[j].Value)));
+                        sb.Append(string.Format("<{0}>{1}</{0}>", gv.Columns[j].Name, System.Security.SecurityElement.Escape(Convert.ToString(gv.Rows[i].Cells[j].Value))));
                     }
                     sb.AppendLine(string.Format("</{0}>", sElement));
                 }
