@@ -531,7 +531,7 @@ namespace PomocneRad
         /// <summary>
         /// Loads the XML into a DataSet by way of a temporary file named from the current tick
         /// count and binds the first table to the grid. Parse errors are swallowed and the grid
-        /// keeps its old data source; the temporary file is not deleted here.
+        /// keeps its old data source; the temporary file is deleted afterwards.
         /// </summary>
         public static void ZasilGVZXML(ref RadGridView gv, string sXML)
         {
@@ -560,6 +560,10 @@ namespace PomocneRad
                 }
                 catch (Exception E)
                 {
+                }
+                finally
+                {
+                    File.Delete(sFile);
                 }
             }
         }
