@@ -106,7 +106,7 @@ namespace PomocneRad
                 case "Clear Filter":
                     return "&Wyczyść filtrowanie";
                 case "Label Filter":
-                    return "&Filtr etykiet";
+                    return "Filtr &etykiet";
                 case "Value Filter":
                     return "&Filtr wartości";
                 case "(Select All)":
