@@ -155,6 +155,10 @@ namespace Tests
                 Assert.Equal(new DateTime(2026, 3, 7), N.Towary_NajstarszaDataModyfikacji(new List<int> { a.Id, b.Id }));
                 Assert.Equal(new DateTime(2026, 1, 5), N.Towary_NajstarszaDataModyfikacji(a.Id));
                 Assert.Equal(new DateTime(1900, 1, 1), N.Towary_NajstarszaDataModyfikacji(u.Id));
+                Assert.Equal(new DateTime(1900, 1, 1), N.Towary_NajstarszaDataModyfikacji(new List<int>()));
+                // A failing query is not taken for a modification date.
+                Sql(sql, "DROP TABLE ModelDanychContainer.Asortymenty");
+                Assert.ThrowsAny<Exception>(() => N.Towary_NajstarszaDataModyfikacji(new List<int> { a.Id }));
             }
         }
 
@@ -210,6 +214,8 @@ namespace Tests
                 N.Zamowienie_Przygotuj(dok, "MAG", "Sklep");
                 N.Zamowienie_DodajPozycje(new LineItem { KodTowaru = "A1", Ilosc = 2, CenaBruttoPoRabacie = 12.3m });
                 N.Zamowienie_DodajPozycje(a.Id, 1, 10m);
+                // A line whose symbol is unknown is skipped.
+                N.Zamowienie_DodajPozycje(new LineItem { KodTowaru = "BRAK", Ilosc = 1 });
                 int id = N.Zamowienie_Zapisz();
 
                 var zk = Z<IZamowieniaOdKlientow>().Dane.Wszystkie().Single();
@@ -259,6 +265,8 @@ namespace Tests
                 Assert.StartsWith("Istnieje kilka podmiotów", Assert.Throws<SystemException>(() => N.Kontrahent_ZnajdzKontrahenta(K("AB", ""), NexoRozpoznajKontrahentaPo.Nazwa)).Message);
                 Assert.Equal("Puste pole: NIP; ", Assert.Throws<SystemException>(() => N.Kontrahent_ZnajdzKontrahenta(new SubKontrahent())).Message);
                 Assert.Equal("Puste pole: symbol; ", Assert.Throws<SystemException>(() => N.Kontrahent_Szukaj("", NexoRozpoznajKontrahentaPo.Symbol)).Message);
+                // Data that fails the save is not reported as updated.
+                Assert.False(N.Klient_Aktualizuj(ab.Id, new SubKontrahent { Nazwa = "", NIP = "111" }));
             }
         }
 

@@ -376,6 +376,7 @@ namespace SqlServer
                         else Add("@" + Engine.VarKey(x.S));
                         break;
                     case T.Op:
+                        if (x.S == "(" && next.Op(")") && prev != null && prev.Is("IN")) throw new SqlError(102, "Incorrect syntax near ')'.");
                         if (x.S == "(") depth++;
                         if (x.S == ")")
                         {

@@ -375,12 +375,14 @@ namespace NexoHelperClass.Core
                         stawkaVat.WypiszBledy();
                         warningi_DodawaniaProduktow = "Błąd przy tworzeniu Stawka Vat Sprzedaży (" + sVat + ") - " + Rozszerzenia.getBledy();
                         Rozszerzenia.bledy = null;
+                        stawkaVat.Dispose();
                     }
                 }
                 catch (Exception e)
                 {
                     // Any exception while creating the rate falls back to the built-in 23% sales
                     // rate and records a warning instead of throwing.
+                    stawkaVat?.Dispose();
                     towar.Dane.StawkaVatSprzedaz = stawkiVat.DaneDomyslne.Stawka23;
                     warningi_DodawaniaProduktow = "Nie udało się odczytać poprawnie wartości stawki VAT "  + sVat + ", ustawiono domyślną.\n";
                 }
@@ -890,9 +892,11 @@ namespace NexoHelperClass.Core
 
         public static DateTime Towary_NajstarszaDataModyfikacji(List<int> idiki)
         {
-            // DateTime.Now is what is returned when the query throws, because the catch only
-            // writes to the console and falls through to the return.
+            // An error in the query is written to the console and thrown on to the caller. No ids
+            // match no rows.
             DateTime zwrotDate = DateTime.Now;
+            if (idiki.Count == 0)
+                return NajstarszaData;
             
             var fac = Sfera.PodajObiektTypu<IDbConnectionFactory>();
             using (var c = fac.CreateConnection(DbConnectionFlags.Database | DbConnectionFlags.Transaction))
@@ -942,9 +946,8 @@ namespace NexoHelperClass.Core
                 } 
                 catch (Exception e) 
                 { 
-                    // Errors are only printed, so the caller gets DateTime.Now back with no sign
-                    // that the query failed.
                     Console.WriteLine("Wystapił błąd:\n{0}", e.Message); 
+                    throw;
                 }
             }
 
@@ -998,6 +1001,7 @@ namespace NexoHelperClass.Core
                 catch (Exception e) 
                 { 
                     Console.WriteLine("Wystąpił błąd:\n{0}", e.Message); 
+                    throw;
                 }
             }
 
@@ -1144,8 +1148,8 @@ namespace NexoHelperClass.Core
         }
 
         /// <summary>
-        /// Finds the item by symbol only. An unknown symbol makes Asortyment_Szukaj return null, so
-        /// reading .Id throws NullReferenceException rather than skipping the line.
+        /// Finds the item by symbol only. An unknown symbol makes Asortyment_Szukaj return null, and
+        /// the line is skipped.
         /// </summary>
         public static void Zamowienie_DodajPozycje(LineItem pozycja)
         {
@@ -1154,7 +1158,7 @@ namespace NexoHelperClass.Core
                 throw new Exception("Nie można dodać pozycji do zamówienia, ponieważ nie zostało poprawnie utworzone.");
             }
 
-            int idTw = Asortyment_Szukaj(pozycja.KodTowaru, NexoRozpoznajTowarPo.Symbol).Id;
+            int idTw = Asortyment_Szukaj(pozycja.KodTowaru, NexoRozpoznajTowarPo.Symbol)?.Id ?? 0;
             if (idTw > 0)
             {
                 Asortyment towar;
@@ -1193,8 +1197,8 @@ namespace NexoHelperClass.Core
 
         /// <summary>
         /// Saves and disposes the current order and returns its new id. On failure it disposes too
-        /// and throws with the Sfera error list. Zamowienie keeps the disposed object either way,
-        /// so Zamowienie_Przygotuj must run before the next order.
+        /// and throws with the Sfera error list. Zamowienie is null either way, so
+        /// Zamowienie_Przygotuj must run before the next order.
         /// </summary>
         public static int Zamowienie_Zapisz()
         {
@@ -1203,10 +1207,12 @@ namespace NexoHelperClass.Core
                 Zamowienie.WypiszBledy();
                 string sTmp = "Błąd zapisu zamówienia:\n\n" + Rozszerzenia.getBledy();
                 Zamowienie.Dispose();
+                Zamowienie = null;
                 throw new Exception(sTmp);
             }
             int iTmp =  Zamowienie.Dane.Id;
             Zamowienie.Dispose();
+            Zamowienie = null;
             return iTmp;
         }
 
@@ -1327,6 +1333,7 @@ namespace NexoHelperClass.Core
             {
                 podmiot.WypiszBledy();
                 warningi_DodawaniaKontrahentow = "Błąd podczas dodawania podmiotu " +pKontrahent.Nazwa + " - " + Rozszerzenia.getBledy();
+                podmiot.Dispose();
                 return false;
             }
             
@@ -1532,9 +1539,8 @@ namespace NexoHelperClass.Core
                     adres.Szczegoly.Miejscowosc = pKontrahent.Miejscowosc;
                     adres.Szczegoly.KodPocztowy = pKontrahent.KodPocztowy;
 
-                    podmiot.Zapisz();
+                    zwrot = podmiot.Zapisz();
                     podmiot.Dispose();
-                    zwrot = true;
                 }
                 else
                 {
@@ -1613,6 +1619,7 @@ namespace NexoHelperClass.Core
                     // Save runs even when no document was found; a null dok then throws, and that
                     // is reported through bCicho like any other error.
                     bZwrot = dok.Zapisz();
+                    dok.Dispose();
                 }
             }
             catch (Exception e)
@@ -1684,6 +1691,7 @@ namespace NexoHelperClass.Core
                     }
 
                     bZwrot = dok.Zapisz();
+                    dok.Dispose();
                 }
             }
             catch (Exception e)
