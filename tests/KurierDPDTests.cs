@@ -206,6 +206,14 @@ namespace Tests
                 Select(gv, 1001, 1002);
                 var printed = Handed(() => Assert.Throws<Win32Exception>(() => ctr.DrukujPotwierdzenie()));
                 Assert.Equal(new[] { stored }, printed);
+                // A parcel with no confirmation yet has none to print.
+                Select(gv, 1003);
+                Assert.Empty(Handed(ctr.DrukujPotwierdzenie));
+
+                // A confirmation that can't be stored is told to the user.
+                Scalar(cs, "DROP TABLE __DPD_Potwierdzenia");
+                Handed(ctr.ZrobPotwierdzenie);
+                Assert.Contains("__DPD_Potwierdzenia", dialogs.All);
                 ctr.FindForm().Close();
             }
         }
@@ -224,6 +232,29 @@ namespace Tests
                 Assert.Empty(Handed(ctr.ZrobPotwierdzenie));
                 Assert.Contains("Nie udało się pobrać etykiet.", dialogs.All);
                 Assert.Contains("Nie udało się pobrać potwierdzenia.", dialogs.All);
+                // A refused label is neither printed, stored nor marked printed.
+                Assert.Empty(Handed(ctr.DrukujEtykiety));
+                Assert.Equal(0, Scalar(cs, "SELECT COUNT(*) FROM __DPD_Paczki WHERE Wydrukowano=1 OR Etykieta IS NOT NULL"));
+
+                // The identification chosen afterwards is the one used.
+                new DB_DPD_Uzytkownicy().DodajUzytkownika(cs, new Uzykownik { iduser = 1, login = "jan2", haslo = "h2", fid = 77 });
+                var ident = Find<ctrIdentyfikacjaDPD>(ctr, "ctrIdentyfikacja");
+                ident.ZasilListe();
+                ident.UstawWybrany = 2;
+                Assert.Contains("FID 77", Text(Handed(() => Assert.Throws<Win32Exception>(() => ctr.PobiezEtykiety())).Single()));
+                ctr.FindForm().Close();
+
+                // With no identification to choose, each action says so.
+                ctr = new ctrPrzesylkiDPD();
+                Shown(ctr);
+                ctr.Wyswietl(cs, 2);
+                Select(Find<RadGridView>(ctr, "gvDane"), 1001);
+                int before = dialogs.Texts.Count;
+                ctr.PobiezEtykiety();
+                ctr.ZrobPotwierdzenie();
+                ctr.DrukujEtykiety();
+                Dialogs.Pump(() => dialogs.Texts.Count == before + 3);
+                Assert.All(dialogs.Texts.Skip(before), t => Assert.Contains("Nie wybrano identyfikacji", t));
                 ctr.FindForm().Close();
             }
         }
@@ -272,6 +303,9 @@ namespace Tests
                 box("Nazwa").Text = "Czechy";
                 Raise(box("Nazwa"), "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 Assert.Equal(false, Scalar(cs, "SELECT Aktywny FROM __DPD_Kraje WHERE Kod='CZ' AND Nazwa='Czechy'"));
+                // The added row takes its new key, so a later edit of it is saved.
+                Edit(dgv, 2, "Opis", "Czech Republic");
+                Assert.Equal("Czech Republic", Scalar(cs, "SELECT Opis FROM __DPD_Kraje WHERE Kod='CZ'"));
 
                 // Only active countries are listed, with Opis where Nazwa is missing.
                 Assert.Equal(new[] { "1:PL - Rzeczpospolita", "2:DE - Germany" }, db.ZwrocListeKrajow(cs).Select(k => k.sId + ":" + k.sNazwa));
@@ -325,6 +359,10 @@ namespace Tests
                 Assert.Equal(new object[] { 1, "jan", "tajne", 1495 }, new object[] { ctr.DajIdentyfikacje.ID, ctr.DajIdentyfikacje.login, ctr.DajIdentyfikacje.password, ctr.DajIdentyfikacje.masterFID });
                 ctr.UstawWybrany = 2;
                 Assert.Equal(77, ctr.DajIdentyfikacje.masterFID);
+                // A choice whose credentials can't be read leaves no identification, not the previous one.
+                ctr.UstawConnectionString = new SqlConnectionStringBuilder(cs) { InitialCatalog = "Brak" }.ConnectionString;
+                ctr.UstawWybrany = 1;
+                Assert.Null(ctr.DajIdentyfikacje);
                 ctr.FindForm().Close();
             }
         }
@@ -387,7 +425,8 @@ namespace Tests
 
                 Assert.True(DB_DPD.ZapiszWydruk(cs, new List<long> { 1001, 1003 }));
                 Assert.Equal(2, Scalar(cs, "SELECT COUNT(*) FROM __DPD_Paczki WHERE Wydrukowano=1 AND DataWydruku IS NOT NULL"));
-                Assert.False(DB_DPD.ZapiszWydruk(cs, new List<long>(), false));
+                // An empty list is SQL Server's syntax error, rethrown with the trace.
+                Assert.StartsWith("Błąd:Incorrect syntax", Assert.Throws<Exception>(() => DB_DPD.ZapiszWydruk(cs, new List<long>(), false)).Message);
                 Assert.True(DB_DPD.ZapiszPotwierdzenie(cs, new List<long> { 1004 }, 42));
                 Assert.Equal(42L, Scalar(cs, "SELECT id_potwierdzenia FROM __DPD_Paczki WHERE parcelId=1004 AND Potwierdzono=1"));
                 Assert.False(DB_DPD.ZapiszPotwierdzenie(bad, new List<long> { 1004 }, 42, false));
@@ -407,11 +446,13 @@ namespace Tests
                 Find<RadMaskedEditBox>(form, "axWaga").Text = "3";
                 Find<CheckBox>(form, "cbCOD").Checked = true;
                 Find<RadDropDownList>(form, "DDLFormatyEtykiet").SelectedIndex = 1;
+                Find<RadSpinEditor>(form, "IleKopiiEtykiety").Value = 4;
                 Find<RadButton>(form, "radZapisz").PerformClick();
                 Assert.True(form.IsDisposed);
                 // Read back from the saved file: a changed value and an unchanged default are both kept.
                 var zapisane = new Settings();
                 Assert.Equal(1234, zapisane.Wysylajacy_FID);
+                Assert.Equal(4, zapisane.DomyslnaDrukarkaEtykiet.Copies);
                 Assert.Equal(Settings.Default.Properties["GV_Przesylki_Default"].DefaultValue, zapisane.GV_Przesylki_Default);
 
                 form = new UstawieniaDPD { Tag = "test" };
@@ -419,7 +460,7 @@ namespace Tests
                 Assert.Equal("http://dpd.test/ws", Find<RadTextBox>(form, "axSerwisDPD").Text);
                 Assert.Equal(1234, Settings.Default.Wysylajacy_FID);
                 Assert.Equal("1234|Firma|3|True|LBL_PRINTER", string.Join("|", Find<RadMaskedEditBox>(form, "radFID").Text, Find<RadTextBox>(form, "radNazwaFirmy").Text,
-                    Find<RadMaskedEditBox>(form, "axWaga").Text, Find<CheckBox>(form, "cbCOD").Checked, Find<RadDropDownList>(form, "DDLFormatyEtykiet").SelectedText));
+                    Find<RadMaskedEditBox>(form, "axWaga").Text, Find<CheckBox>(form, "cbCOD").Checked, Find<RadDropDownList>(form, "DDLFormatyEtykiet").Text));
                 Assert.False(Find<Panel>(form, "pnlWymiary").Enabled);
                 Find<CheckBox>(form, "cbWymiary").Checked = true;
                 Assert.True(Find<Panel>(form, "pnlWymiary").Enabled);
@@ -442,9 +483,13 @@ namespace Tests
             Find<RadTextBox>(form, "radNazwaFirmy").Text = "B";
             Find<RadTextBox>(form, "radFID").Text = "x";
             Find<RadTextBox>(form, "radMiasto").Text = "Kraków";
-            Assert.Throws<FormatException>(() => Find<RadButton>(form, "radBtnZapisz").PerformClick());
+            using (var dialogs = new Dialogs())
+            {
+                Find<RadButton>(form, "radBtnZapisz").PerformClick();
+                Assert.Contains("FID musi być liczbą.", dialogs.All);
+            }
             Assert.True(form.Visible);
-            Assert.Equal("B|Warszawa", dane.Company + "|" + dane.City);
+            Assert.Equal("A|1|Warszawa", dane.Company + "|" + dane.FID + "|" + dane.City);
 
             Find<RadTextBox>(form, "radFID").Text = "42";
             var names = new[] { "radAdres", "radKod", "radKodKraju", "radEmail", "radKontakt", "radTelefon" };

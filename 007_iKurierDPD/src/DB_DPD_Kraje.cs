@@ -43,10 +43,10 @@ namespace i_KurierDPD {
     }
 
     /// <summary>
-    /// Adds one country. Kod is sent as Char with no size, so the length comes from the value.
-    /// Exceptions go to the caller.
+    /// Adds one country and gives its new id_kraju. Kod is sent as Char with no size, so the
+    /// length comes from the value. Exceptions go to the caller.
     /// </summary>
-    public void DodajKraj(string sConStr, Kraj kraj) {
+    public int DodajKraj(string sConStr, Kraj kraj) {
       using (SqlConnection Conn = new SqlConnection(sConStr)) {
         if (Conn.State.ToString() == "Closed") {
           Conn.Open();
@@ -54,7 +54,7 @@ namespace i_KurierDPD {
         using (SqlCommand cmd = Conn.CreateCommand()) {
           cmd.Connection = Conn;
           cmd.CommandType = CommandType.Text;
-          cmd.CommandText = string.Format("INSERT INTO [__DPD_Kraje]([Kod], [Opis], [Nazwa], [Aktywny]) VALUES(@P1,@P2,@P3,@P4)");
+          cmd.CommandText = string.Format("INSERT INTO [__DPD_Kraje]([Kod], [Opis], [Nazwa], [Aktywny]) VALUES(@P1,@P2,@P3,@P4); SELECT CAST(SCOPE_IDENTITY() AS int)");
 
           var paraId = new SqlParameter("@P1", SqlDbType.Char);
           paraId.Direction = ParameterDirection.Input;
@@ -76,7 +76,7 @@ namespace i_KurierDPD {
           paraId.Value = kraj.bAkt;
           cmd.Parameters.Add(paraId);
 
-          cmd.ExecuteNonQuery();
+          return (int)cmd.ExecuteScalar();
         }
       }
     }

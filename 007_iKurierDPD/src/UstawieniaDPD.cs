@@ -275,11 +275,13 @@ namespace i_KurierDPD
 				Properties.Settings.Default.CzyWydrukPrzesylkiPoZapisie = cbCzyWydrukPrzesylkiPoZapisie.Checked;
 				// The chosen label and confirmation formats are stored as the text shown in the
 				// drop-down lists, not as the item numbers 1 and 2.
-				Properties.Settings.Default.FormatWydrukuEtykiety = DDLFormatyEtykiet.SelectedText;
-				Properties.Settings.Default.FormatWydrukuPotwierdzenia = DDLFormatyPotwierdzenia.SelectedText;
+				Properties.Settings.Default.FormatWydrukuEtykiety = DDLFormatyEtykiet.Text;
+				Properties.Settings.Default.FormatWydrukuPotwierdzenia = DDLFormatyPotwierdzenia.Text;
 				// This is the same PrinterSettings object that was given to printDialog1 at load
 				// time and edited in place by the dialog. Choices made through radButton2 are
-				// therefore saved here.
+				// therefore saved here, with the copy counts from the spinners.
+				printDialog1.PrinterSettings.Copies = Convert.ToInt16(IleKopiiEtykiety.Value);
+				printDialog2.PrinterSettings.Copies = Convert.ToInt16(IleKopiiPotwierdzenia.Value);
 				Properties.Settings.Default.DomyslnaDrukarkaEtykiet = printDialog1.PrinterSettings;
 				Properties.Settings.Default.DomyslnaDrukarkaPotwierdzen = printDialog2.PrinterSettings;
 				Properties.Settings.Default.Save();

@@ -78,10 +78,15 @@ namespace i_KurierDPD
 
         private void radBtnZapisz_Click(object sender, EventArgs e)
         {
+            // Non-numeric or empty FID text leaves every field as it was, and the dialog stays open.
+            int iFID;
+            if (!int.TryParse(radFID.Text, out iFID))
+            {
+                RadMessageBox.Show(this, "FID musi być liczbą.", "Wysyłający");
+                return;
+            }
             _Nadawca.Company = radNazwaFirmy.Text;
-            // Non-numeric or empty text throws FormatException here. By then Company has already
-            // been overwritten, the later fields have not, and the dialog stays open.
-            _Nadawca.FID = Convert.ToInt32(radFID.Text);
+            _Nadawca.FID = iFID;
             _Nadawca.Address = radAdres.Text;
             _Nadawca.PostalCode = radKod.Text;
             _Nadawca.City = radMiasto.Text;

@@ -7,7 +7,7 @@ namespace i_KurierDPD {
 
     /// <summary>
     /// Holds the login built from the last selected list entry; stays null until a selection change
-    /// succeeds, and keeps the previous value if building a new one throws.
+    /// succeeds, and is null again if building a new one throws.
     /// </summary>
     private _IdentyfikacjaDPD Ident;
     public string UstawConnectionString {
@@ -86,6 +86,7 @@ namespace i_KurierDPD {
           int id_ident = Convert.ToInt32(radUzytkownicy.SelectedValue);
           this.Ident = new _IdentyfikacjaDPD(sConStr, id_ident);
         } catch (Exception) {
+          this.Ident = null;
         } finally {
         }
       }

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Telerik.WinControls.UI.Export;
 using Telerik.WinControls.UI;
@@ -52,16 +53,16 @@ namespace i_KurierDPD
                 DB_DPD_Kraje dB = new DB_DPD_Kraje();
 
                 o.id = int.Parse(e.Row.Cells["id_kraju"].Value.ToString());
-                o.sKod = e.Row.Cells["Kod"].Value.ToString();
-                o.sOpis = e.Row.Cells["Opis"].Value.ToString();
-                o.sNazwa = e.Row.Cells["Nazwa"].Value.ToString();
-                o.bAkt = (bool)e.Row.Cells["Aktywny"].Value;
+                o.sKod = Convert.ToString(e.Row.Cells["Kod"].Value);
+                o.sOpis = Convert.ToString(e.Row.Cells["Opis"].Value);
+                o.sNazwa = Convert.ToString(e.Row.Cells["Nazwa"].Value);
+                o.bAkt = Equals(e.Row.Cells["Aktywny"].Value, true);
                 dB.AktualizujKraj(sConStr, o);
             }
         }
 
         /// <summary>
-        /// No id is set here; the new row's key comes from DodajKraj, not from the grid.
+        /// The new row's key comes from DodajKraj and is written back to the grid's id_kraju.
         /// </summary>
         private void radGridKraje_UserAddedRow(object sender, GridViewRowEventArgs e)
         {
@@ -69,11 +70,11 @@ namespace i_KurierDPD
             DB_DPD_Kraje dB = new DB_DPD_Kraje();
 
 
-            o.sKod = e.Row.Cells["Kod"].Value.ToString();
-            o.sOpis = e.Row.Cells["Opis"].Value.ToString();
-            o.sNazwa = e.Row.Cells["Nazwa"].Value.ToString();
-            o.bAkt = (bool)e.Row.Cells["Aktywny"].Value;
-            dB.DodajKraj(sConStr, o);
+            o.sKod = Convert.ToString(e.Row.Cells["Kod"].Value);
+            o.sOpis = Convert.ToString(e.Row.Cells["Opis"].Value);
+            o.sNazwa = Convert.ToString(e.Row.Cells["Nazwa"].Value);
+            o.bAkt = Equals(e.Row.Cells["Aktywny"].Value, true);
+            e.Row.Cells["id_kraju"].Value = dB.DodajKraj(sConStr, o);
         }
     }
 }

@@ -139,10 +139,13 @@ namespace i_KurierDPD
             // nie ma zaznaczonych nic nie rob
             if (gvDane.SelectedRows.Count <= 0)
                 return;
-            // The identification is fetched once and then reused on later calls while its ID is
-            // non-zero.
-            if (_ident.ID == 0)
-                _ident = ctrIdentyfikacja.DajIdentyfikacje;
+            // The identification chosen now is used, so a changed choice takes effect.
+            _ident = ctrIdentyfikacja.DajIdentyfikacje;
+            if (_ident == null)
+            {
+                RadMessageBox.Show("Nie wybrano identyfikacji", "Błąd", MessageBoxButtons.OK, RadMessageIcon.Error);
+                return;
+            }
 
             // Only rows whose Typ matches the first selected row are printed. Other rows are
             // passed over without a message.
@@ -165,6 +168,11 @@ namespace i_KurierDPD
                         // One carrier request is made per parcel, so five selected rows give five
                         // requests and five separate prints.
                         byte[] btEtykieta = DPD_InOut.PobierzEtykiety(_ident, iIdPaczek, sTyp);
+                        if (btEtykieta == null)
+                        {
+                            RadMessageBox.Show(this, "Nie udało się pobrać etykiet.", "Drukuj etykiety");
+                            continue;
+                        }
 
                         // The loop runs from 1, so IleKopiiWydrukuEtykiety = 2 prints twice. A
                         // value of 0 prints nothing, but the label is still saved and marked as
@@ -188,8 +196,7 @@ namespace i_KurierDPD
             // nie ma zaznaczonych nic nie rob
             if (gvDane.SelectedRows.Count <= 0)
                 return;
-            if (_ident.ID == 0)
-                _ident = ctrIdentyfikacja.DajIdentyfikacje;
+            _ident = ctrIdentyfikacja.DajIdentyfikacje;
 
             if(ctrIdentyfikacja.DajIdentyfikacje != null )
             {
@@ -285,8 +292,7 @@ namespace i_KurierDPD
 
             try
             {
-                    if (_ident.ID == 0)
-                        _ident = ctrIdentyfikacja.DajIdentyfikacje;
+                    _ident = ctrIdentyfikacja.DajIdentyfikacje;
 
                     if (ctrIdentyfikacja.DajIdentyfikacje != null)
                     {
@@ -342,8 +348,10 @@ namespace i_KurierDPD
                     else
                         RadMessageBox.Show("Nie wybrano identyfikacji", "Błąd", MessageBoxButtons.OK, Telerik.WinControls.RadMessageIcon.Error);
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                RadMessageBox.Show(this, ex.Message, "Pokaz potwierdzenia");
+            }
             finally
             {
             }
@@ -357,8 +365,8 @@ namespace i_KurierDPD
                 return;
 
             // Distinct ensures a confirmation shared by several selected parcels is printed only
-            // once. Convert.ToInt64 of a DBNull cell throws.
-            List<long> lIdSession = gvDane.SelectedRows.Select(z => Convert.ToInt64(z.Cells["id_potwierdzenia"].Value)).Distinct().ToList();
+            // once. Parcels without a confirmation are passed over.
+            List<long> lIdSession = gvDane.SelectedRows.Where(z => !Convert.IsDBNull(z.Cells["id_potwierdzenia"].Value)).Select(z => Convert.ToInt64(z.Cells["id_potwierdzenia"].Value)).Distinct().ToList();
             
             lIdSession.ForEach(z =>
             {
@@ -376,8 +384,8 @@ namespace i_KurierDPD
                 // Only the first selected row is tracked, and the dialog is modal.
                 string sWaybill = gvDane.SelectedRows[0].Cells["waybill"].Value.ToString();
 
-                 SledzenieDPD sledzenie = new SledzenieDPD(sWaybill);
-                 sledzenie.ShowDialog();
+                 using (SledzenieDPD sledzenie = new SledzenieDPD(sWaybill))
+                     sledzenie.ShowDialog();
             }
         }
         #region Akcje MenuItems

@@ -81,8 +81,8 @@ namespace Telerik.WinControls.UI
         public string AutoCompleteDisplayMember { get; set; }
         public string AutoCompleteValueMember { get; set; }
         public int SelectedIndex { get { return combo.SelectedIndex; } set { combo.SelectedIndex = value; } }
-        /// <summary>The text of the selected item.</summary>
-        public string SelectedText => SelectedItem?.Text ?? "";
+        /// <summary>The highlighted part of the text in the editor, not the selected item's text.</summary>
+        public string SelectedText => combo.SelectedText;
         public RadListDataItem SelectedItem { get { return (RadListDataItem)combo.SelectedItem; } set { combo.SelectedItem = value; } }
         /// <summary>The selected item's value; setting it selects the first item with an equal value.</summary>
         public object SelectedValue
