@@ -182,7 +182,7 @@ namespace DlaNexo
                 // Fires the server handler, which reloads podmioty for the first server found.
                 radSerwerSQL.SelectedIndex = 0;
             }
-            catch (Exception ey) { }
+            catch (Exception ex) { }
             finally
             {
                 radBTNrefreshDB.Image = DlaNexo.Properties.Resources.odswierz;
@@ -241,10 +241,10 @@ namespace DlaNexo
                     }
                 }
             }
-            catch (Exception art)
+            catch (Exception ex)
             {
                 errorProviderPolaczenieSQL.Icon = DlaNexo.Properties.Resources._16_not_ok;
-                errorProviderPolaczenieSQL.SetError(radLBLtestSQL, "Błąd połączenia ..." + art.Message);
+                errorProviderPolaczenieSQL.SetError(radLBLtestSQL, "Błąd połączenia ..." + ex.Message);
             }
             finally
             {
@@ -282,7 +282,7 @@ namespace DlaNexo
                     }
                 }
             }
-            catch (Exception asd) { }
+            catch (Exception ex) { }
             finally
             {
                 // Leaves the list empty without a message if the podmiot cannot be read.
@@ -382,10 +382,10 @@ namespace DlaNexo
                     LoadDatabase();
                 }
             }
-            catch (Exception djh)
+            catch (Exception ex)
             {
                 errorProviderPolaczenieSQL.Icon = DlaNexo.Properties.Resources._16_not_ok;
-                errorProviderPolaczenieSQL.SetError(radLBLtestSQL, "Błąd połączenia ..." + djh.Message);
+                errorProviderPolaczenieSQL.SetError(radLBLtestSQL, "Błąd połączenia ..." + ex.Message);
             }
             Cursor.Current = Cursors.Default;
         }
@@ -419,10 +419,10 @@ namespace DlaNexo
                     errorProviderPolaczenieNexo.SetError(radLBLtestUser, "Błąd logowania - Sfera nie jest uruchomiona!\nSprawdź czy jest poprawna nazwa użytkownika SQL i hasło.\nCzy Podano poprawny serwer SQL i podmiot.");
                 }
             }
-            catch (Exception dfg)
+            catch (Exception ex)
             {
                 errorProviderPolaczenieNexo.Icon = DlaNexo.Properties.Resources._16_not_ok;
-                errorProviderPolaczenieNexo.SetError(radLBLtestUser, string.Format("Błąd logowania!\n{0}", dfg.Message));
+                errorProviderPolaczenieNexo.SetError(radLBLtestUser, string.Format("Błąd logowania!\n{0}", ex.Message));
             }
             finally
             {
@@ -504,7 +504,7 @@ namespace DlaNexo
             {
                 // Example: %LocalAppData%\InsERT\Deployments\Nexo\<DeploymentName>\Binaries is the
                 // source folder.
-                string TargetPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"InsERT\Deployments\Nexo\", DeploymentName, "Binaries");
+                string SourcePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), @"InsERT\Deployments\Nexo\", DeploymentName, "Binaries");
                 string DllPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
                 try
@@ -513,7 +513,7 @@ namespace DlaNexo
                     processInfo.WorkingDirectory = DllPath;
                     // Resolved from the add-on's own folder through WorkingDirectory.
                     processInfo.FileName = @"CopyDirectory.exe";
-                    processInfo.Arguments = string.Format("\"{0}\" \"{1}\" true", TargetPath, DllPath);
+                    processInfo.Arguments = string.Format("\"{0}\" \"{1}\" true", SourcePath, DllPath);
                     // "runas" asks for elevation. Declining the prompt throws, and the catch shows
                     // the message.
                     processInfo.Verb = "runas";
