@@ -26,7 +26,7 @@ namespace DlaNexo
             string[] conList = sbODane.ToString().Split(delList, StringSplitOptions.None);
             foreach (string sPolecenie in conList)
             {
-                sODane = sPolecenie.ToString();
+                sODane = sPolecenie;
                 cmdODane = new SqlCommand(sODane, myConn);
                 try
                 {

@@ -57,7 +57,7 @@ namespace DlaNexo
         /// </summary>
         public string Get_Connection
         {
-            get { return Pomocne.Szyfruj(ZrobConnStringNexo().ToString()); }
+            get { return Pomocne.Szyfruj(ZrobConnStringNexo()); }
         }
 
 
@@ -72,7 +72,7 @@ namespace DlaNexo
                 // Each part is read as key=value, taking the value as everything after the first
                 // '='. Keys are found by case-sensitive substring, so "Persist Security Info"
                 // matches none of them and is ignored.
-                string[] cParametry = sConnString.Split(new char[] { (char)';' });
+                string[] cParametry = sConnString.Split(new char[] { ';' });
 
                 foreach (string cParametr in cParametry)
                 {
@@ -226,9 +226,9 @@ namespace DlaNexo
             string strConnString = "";
 
             if (radAutentykacja.Checked)
-                strConnString = string.Format("Integrated Security=SSPI;Persist Security Info=False;Initial Catalog={0};Data Source={1}", ((radPodmioty.Text.Length > 0) ? "Nexo_" + radPodmioty.Text : "").ToString(), radSerwerSQL.Text);
+                strConnString = string.Format("Integrated Security=SSPI;Persist Security Info=False;Initial Catalog={0};Data Source={1}", (radPodmioty.Text.Length > 0 ? "Nexo_" + radPodmioty.Text : ""), radSerwerSQL.Text);
             else
-                strConnString = string.Format("Persist Security Info=True;User ID={0};Password={1};Initial Catalog={2};Data Source={3}", radUserSQL.Text, radUserSQLHaslo.Text, ((radPodmioty.Text.Length > 0) ? "Nexo_" + radPodmioty.Text : "").ToString(), radSerwerSQL.Text);
+                strConnString = string.Format("Persist Security Info=True;User ID={0};Password={1};Initial Catalog={2};Data Source={3}", radUserSQL.Text, radUserSQLHaslo.Text, (radPodmioty.Text.Length > 0 ? "Nexo_" + radPodmioty.Text : ""), radSerwerSQL.Text);
 
             return strConnString;
         }

@@ -159,7 +159,7 @@ namespace DlaNexo
                         sSQL = "SELECT Login FROM ModelDanychContainer.Uzytkownicy WHERE Nazwa=@Nazwa";
                         using (SqlCommand cmdCheck = new SqlCommand(sSQL, conn))
                         {
-                            cmdCheck.Parameters.AddWithValue("@Nazwa", (object)sUser ?? String.Empty);
+                            cmdCheck.Parameters.AddWithValue("@Nazwa", sUser ?? String.Empty);
                             using (SqlDataReader reader = cmdCheck.ExecuteReader())
                             {
                                 while (reader.Read())
