@@ -72,7 +72,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D1_FullConnectionDialog_TestsSqlAndUserCopiesBinariesAndGivesBackItsState()
+        public void FullConnectionDialog_TestsSqlAndUserCopiesBinariesAndGivesBackItsState()
         {
             using (var sql = Serwer())
             using (var d = new Dialogs())
@@ -141,7 +141,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D2_SqlConnectionDialog_TestsTheConnectionListsCompaniesAndGivesBackItsState()
+        public void SqlConnectionDialog_TestsTheConnectionListsCompaniesAndGivesBackItsState()
         {
             using (var sql = Serwer())
             {
@@ -163,7 +163,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D3_Login_SilentWithTheSavedPasswordElseFromTheList()
+        public void Login_SilentWithTheSavedPasswordElseFromTheList()
         {
             using (var sql = Serwer())
             using (var conn = new SqlConnection(Cs(sql, "Nexo_Firma")))
@@ -189,7 +189,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D4_Licence_EmptyKeyIsDemoAndAKeyThatDoesNotDecryptIsRefused()
+        public void Licence_EmptyKeyIsDemoAndAKeyThatDoesNotDecryptIsRefused()
         {
             var lic = new Licencja("123-456-32-18", "iKurierDPD", "1.0");
             Assert.True(lic.SprawdzLicencje(""));
@@ -202,7 +202,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D5_EncryptionRoundTripAndMonthNames()
+        public void EncryptionRoundTripAndMonthNames()
         {
             string s = N.Szyfruj("Zażółć|gęślą jaźń");
             Assert.NotEqual("Zażółć|gęślą jaźń", s);
@@ -213,7 +213,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D6_LoginByIdNameAndGuid_DeploymentName()
+        public void LoginByIdNameAndGuid_DeploymentName()
         {
             using (var sql = Serwer())
             {
@@ -227,7 +227,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D7_CopyDirectoryProgram_CopiesTheDllsOfTheTree()
+        public void CopyDirectoryProgram_CopiesTheDllsOfTheTree()
         {
             string root = Path.Combine(Path.GetTempPath(), "d7_" + Guid.NewGuid().ToString("N"));
             string src = Path.Combine(root, "src"), dst = Path.Combine(root, "dst");
@@ -251,7 +251,7 @@ namespace Tests
         }
 
         [Fact]
-        public void D8_InstallScript_RunsEachDecryptedBatchAndReportsAFailure()
+        public void InstallScript_RunsEachDecryptedBatchAndReportsAFailure()
         {
             using (var sql = SqlStub.Start("DB=stubs/SqlServer/host.sql"))
             using (var conn = new SqlConnection(sql.ConnectionString("DB")))
