@@ -44,11 +44,11 @@ namespace Pomocne
         public static void UkryjOkienko(IWin32Window win, int iParent, int iChild) {
             // The control is found by two levels of dialog ids, iParent inside the window and then
             // iChild inside it. If either lookup fails, nothing happens.
-            IntPtr a1 = GetDlgItem(win.Handle, iParent);
-            if (a1 != IntPtr.Zero) {
-                IntPtr a2 = GetDlgItem(a1, iChild);
-                if (a2 != IntPtr.Zero) {
-                    ShowWindow(a2, SW_HIDE);
+            IntPtr hParent = GetDlgItem(win.Handle, iParent);
+            if (hParent != IntPtr.Zero) {
+                IntPtr hChild = GetDlgItem(hParent, iChild);
+                if (hChild != IntPtr.Zero) {
+                    ShowWindow(hChild, SW_HIDE);
                 }
             }
         }
