@@ -33,7 +33,6 @@ namespace Pomocne
             // The base call sets up the items and the selected value from the formatted value.
             base.InitializeEditingControl(rowIndex, initialFormattedValue,
                 dataGridViewCellStyle);
-            Control editingControl = this.DataGridView.EditingControl;
         }
     }
 

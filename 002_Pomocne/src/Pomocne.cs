@@ -181,8 +181,7 @@ namespace Pomocne
             // The bytes are UTF-16 little-endian, two bytes per character for most text, so "A"
             // encodes to 4 Base64 characters ("QQA="). A null input throws.
             byte[] byteText = Encoding.Unicode.GetBytes(toEncode);
-            string returnValue = Convert.ToBase64String(byteText);
-            return returnValue;
+            return Convert.ToBase64String(byteText);
         }
 
         /// <summary>
@@ -194,8 +193,7 @@ namespace Pomocne
             // The decoded bytes are read as UTF-8. Input that is not valid Base64 throws
             // FormatException.
             byte[] encodedDataAsBytes = Convert.FromBase64String(encodedData);
-            string returnValue = System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
-            return returnValue;
+            return System.Text.Encoding.UTF8.GetString(encodedDataAsBytes);
         }
 
         /// <summary>
