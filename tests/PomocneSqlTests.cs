@@ -7,7 +7,7 @@ using P = Pomocne.Pomocne;
 
 namespace Tests
 {
-    /// <summary>P5: the SQL helpers of 002_Pomocne on rows inserted into host.sql's tables; "EMPTY" has
+    /// <summary>The SQL helpers of Pomocne on rows inserted into host.sql's tables; "EMPTY" has
     /// none of them, so every helper there takes its error path.</summary>
     public class PomocneSqlTests
     {

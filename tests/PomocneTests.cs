@@ -17,7 +17,7 @@ namespace Tests
     public class PomocneTests
     {
         [Fact]
-        public void P1_WorkingDays_AddSubtractAndCount()
+        public void WorkingDays_AddSubtractAndCount()
         {
             // Friday plus one working day is Monday; back again gives Friday.
             var fri = new DateTime(2026, 12, 4);
@@ -35,7 +35,7 @@ namespace Tests
         public class Paczka { public int Id; public string Nazwa; }
 
         [Fact]
-        public void P2_Base64AndXmlRoundTrips()
+        public void Base64AndXmlRoundTrips()
         {
             Assert.Equal("QQA=", P.EncodeTo64("A"));
             Assert.Equal("zażółć", P.DecodeFrom64(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("zażółć"))));
@@ -54,7 +54,7 @@ namespace Tests
                 .Where(f => f.LastWriteTimeUtc >= since).OrderBy(f => f.LastWriteTimeUtc).Select(f => f.FullName).LastOrDefault();
 
         [Fact]
-        public void P3_ShowAndPrintPdf_WriteTheBytesAndHandThemToTheShell()
+        public void ShowAndPrintPdf_WriteTheBytesAndHandThemToTheShell()
         {
             byte[] pdf = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n%%EOF\n");
             foreach (Action<byte[]> job in new Action<byte[]>[] { P.PokazPDF, b => P.WydrukujPDF(b) })
@@ -73,7 +73,7 @@ namespace Tests
         }
 
         [Fact]
-        public void P4_ImageToPngBytes()
+        public void ImageToPngBytes()
         {
             using (var bmp = new Bitmap(3, 2))
             {
@@ -89,14 +89,14 @@ namespace Tests
         }
 
         [Fact]
-        public void P6_ConvertXHTMLEntities()
+        public void ConvertXHTMLEntities()
         {
             Assert.Equal("a &amp; b &amp; c &lt;x&gt; &quot;q&quot; &apos;s&apos;",
                 Pomocne.PomocneHTML.ConvertXHTMLEntities("a &amp; b & c <x> \"q\" 's'"));
         }
 
         [Fact]
-        public void P7_GridComboColumns_InARealForm()
+        public void GridComboColumns_InARealForm()
         {
             using (var form = new Form { Width = 400, Height = 300 })
             {
@@ -160,7 +160,7 @@ namespace Tests
         }
 
         [Fact]
-        public void P7_NoKeyUpCombo_DropsKeyUpOnly()
+        public void NoKeyUpCombo_DropsKeyUpOnly()
         {
             var combo = new Pomocne.NoKeyUpCombo();
             int ups = 0, downs = 0;
