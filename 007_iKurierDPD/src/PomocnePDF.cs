@@ -3,7 +3,7 @@ using System.Drawing.Printing;
 namespace PomocnePDF
 {
     /// <summary>
-    /// Shows or prints a PDF given as bytes, through 002_Pomocne's temp-file hand-over to the shell.
+    /// Shows or prints a PDF given as bytes, through Pomocne's temp-file hand-over to the shell.
     /// </summary>
     public class PDF
     {
