@@ -41,9 +41,9 @@ namespace welrobexScrReg
                     { 
                         // Returns 'NIE' only when the register table is missing, and an empty
                         // string otherwise, so a non-empty result means it must be created.
-                        string str_null = @"IF  NOT EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[__welrobexScrReg]') AND type in (N'U')) SELECT 'NIE' AS [Wynik] " +
+                        string strSQL = @"IF  NOT EXISTS (SELECT * FROM sys.objects WHERE object_id = OBJECT_ID(N'[dbo].[__welrobexScrReg]') AND type in (N'U')) SELECT 'NIE' AS [Wynik] " +
                             " ELSE SELECT '' AS [Wynik]";
-                        if (Pomocne.Pomocne.RunSQLRetString(con, str_null, "Wynik").Length > 0)
+                        if (Pomocne.Pomocne.RunSQLRetString(con, strSQL, "Wynik").Length > 0)
                         {
                             cmd.CommandType = System.Data.CommandType.Text;
                             cmd.CommandText = "create table __welrobexScrReg(HashId int primary key)";
