@@ -268,7 +268,7 @@ namespace Tests
         }
 
         [Fact]
-        public void R1_RegisterScript_OkThenExistsAndErrorForAMissingFile()
+        public void RegisterScript_OkThenExistsAndErrorForAMissingFile()
         {
             using (var sql = SqlStub.Start("DB=stubs/SqlServer/host.sql"))
             {
