@@ -283,23 +283,23 @@ namespace NexoHelperClass.Core
             }
 
             var jednostkiMiary = Sfera.PodajObiektTypu<IJednostkiMiar>();
-            IJednostkaMiary zData  = jednostkiMiary.Znajdz(jm);
-            if (zData != null)
+            IJednostkaMiary istniejacaJm  = jednostkiMiary.Znajdz(jm);
+            if (istniejacaJm != null)
             {
                 JednostkaMiaryAsortymentu podstawowaJednostkaMiaryAsortymentu = towar.JednostkiMiary.PobierzPodstawowaJednostkaMiary();
                 
                 if (podstawowaJednostkaMiaryAsortymentu == null)
                 {
-                    towar.JednostkiMiary.DodajPodstawowaJednostkeMiary(zData.Dane);
+                    towar.JednostkiMiary.DodajPodstawowaJednostkeMiary(istniejacaJm.Dane);
                 }
                 else
                 {
-                    JednostkaMiary pjDAS = towar.JednostkiMiary.PobierzPodstawowaJednostkaMiary().JednostkaMiary; // pobierz podstawowa jednostka
+                    JednostkaMiary podstawowaJm = towar.JednostkiMiary.PobierzPodstawowaJednostkaMiary().JednostkaMiary; // pobierz podstawowa jednostka
                     // The base unit is replaced only when it differs, which avoids a needless
                     // change on the item when it already matches.
-                    if (zData.Dane.Id != pjDAS.Id)
+                    if (istniejacaJm.Dane.Id != podstawowaJm.Id)
                     {
-                        towar.JednostkiMiary.DodajPodstawowaJednostkeMiary(zData.Dane);
+                        towar.JednostkiMiary.DodajPodstawowaJednostkeMiary(istniejacaJm.Dane);
                     }
                 }
             }
@@ -681,9 +681,9 @@ namespace NexoHelperClass.Core
                 var grupyAsortymentu = Sfera.PodajObiektTypu<IGrupyAsortymentu>();
                 IQueryable<GrupaAsortymentu> grupy = grupyAsortymentu.Dane.Wszystkie();
                 
-                foreach (GrupaAsortymentu ca in grupy)
+                foreach (GrupaAsortymentu ga in grupy)
                 {
-                    zwrot.Add(new subGrupa(ca.Id,ca.Nazwa ));
+                    zwrot.Add(new subGrupa(ga.Id,ga.Nazwa ));
                 }
                 
                 return zwrot;
@@ -1602,7 +1602,7 @@ namespace NexoHelperClass.Core
         /// </summary>
         public static bool Dokument_UstawPW(Uchwyt sfera, int id_dok, string sTyp, string sPW, string sPoleWartosc, bool bCicho = true)
         {
-            string sTmp2 = sPW.Replace(" ", "").Replace("-", "");
+            string sNazwaPola = sPW.Replace(" ", "").Replace("-", "");
             bool bZwrot = false;
             try
             {
@@ -1613,7 +1613,7 @@ namespace NexoHelperClass.Core
                     if (dok != null)
                     {
                         EntityDataObjectBase ent = dok.Dane.PobierzEncjeZaawansowanychPolWlasnych();
-                        ent.UstawWartoscPola(sTmp2, sPoleWartosc);
+                        ent.UstawWartoscPola(sNazwaPola, sPoleWartosc);
                     }
 
                     // Save runs even when no document was found; a null dok then throws, and that
@@ -1676,7 +1676,7 @@ namespace NexoHelperClass.Core
         /// <exception cref="Exception"> Wszelakie neiprawidłowe wejścia, jeśli bCicho == false </exception>
         public static bool Dokument_UstawPW(int id_dok, string sTyp, string sPW, string sPoleWartosc, bool bCicho = true)
         {
-            string sTmp2 = sPW.Replace(" ", "").Replace("-", "");
+            string sNazwaPola = sPW.Replace(" ", "").Replace("-", "");
             bool bZwrot = false;
             try
             {
@@ -1687,7 +1687,7 @@ namespace NexoHelperClass.Core
                     if (dok != null)
                     {
                         EntityDataObjectBase ent = dok.Dane.PobierzEncjeZaawansowanychPolWlasnych();
-                        ent.UstawWartoscPola(sTmp2, sPoleWartosc);
+                        ent.UstawWartoscPola(sNazwaPola, sPoleWartosc);
                     }
 
                     bZwrot = dok.Zapisz();

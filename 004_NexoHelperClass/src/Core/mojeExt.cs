@@ -93,14 +93,14 @@ public static class Rozszerzenia
     /// </summary>
     public static object Cell(this DataRow x, string kol)
     {
-        object bezposrednia = null;
+        object wartosc = null;
         try
         {
-            bezposrednia = x[kol];
+            wartosc = x[kol];
         }
         catch
         { }
-        return bezposrednia;
+        return wartosc;
     }
 }
 namespace NexoHelperClass.Core
