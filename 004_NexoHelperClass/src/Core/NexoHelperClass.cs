@@ -95,12 +95,9 @@ namespace NexoHelperClass.Core
                 // an operator in front of dialogs.
                 menedzerPolaczen.DostepDoUI = false;
 
-                ProductId albo = ProductId.Subiekt;
                 // The handle is published to Sfera only after Polacz succeeds. On failure, Sfera
                 // stays null after the catch.
-                Uchwyt sfera = menedzerPolaczen.Polacz(danePolaczenia, albo, null, null, null, null, null);
-
-                Sfera = sfera;
+                Sfera = menedzerPolaczen.Polacz(danePolaczenia, ProductId.Subiekt, null, null, null, null, null);
             }
             catch (Exception e)
             {
@@ -339,7 +336,7 @@ namespace NexoHelperClass.Core
         {
             if (vat < 1)
             {
-                vat *= (decimal)100;
+                vat *= 100;
             }
 
             // The symbol is built from the percent text, so 23.00 turns into "23,00" and then
@@ -892,8 +889,8 @@ namespace NexoHelperClass.Core
 
         public static DateTime Towary_NajstarszaDataModyfikacji(List<int> idiki)
         {
-            // An error in the query is written to the console and thrown on to the caller. No ids
-            // match no rows.
+            // An error in the query is written to the console and thrown on to the caller. An empty
+            // id list gives NajstarszaData, as a query with no matching rows does.
             DateTime zwrotDate = DateTime.Now;
             if (idiki.Count == 0)
                 return NajstarszaData;
@@ -1116,10 +1113,8 @@ namespace NexoHelperClass.Core
 
             Podmiot kontrahent = Sfera.PodajObiektTypu<IPodmioty>().Dane.Wszystkie().Where(p => p.Id == idKh).FirstOrDefault();
             Zamowienie = Sfera.PodajObiektTypu<IZamowieniaOdKlientow>().Utworz(KonfiguracjeDokumentow.DaneDomyslne.ZamowienieOdKlienta);
-            DokumentZK NoweZam = Zamowienie.Dane;
-            
             // A missing issue date falls back to today.
-            NoweZam.DataWprowadzenia = preZam.DataWystawienia ?? DateTime.Today;
+            Zamowienie.Dane.DataWprowadzenia = preZam.DataWystawienia ?? DateTime.Today;
             Zamowienie.Dane.Podmiot = kontrahent;
             Zamowienie.Dane.NumerZewnetrzny = preZam.OrgNumerDokumentu;
             Zamowienie.Dane.Uwagi = preZam.Uwagi;

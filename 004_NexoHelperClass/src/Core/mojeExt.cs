@@ -47,7 +47,7 @@ public static class Rozszerzenia
                 {
                     bledy += memberError.Key.ToString();
                     bledy += "\nNa polach: ";
-                    bledy += string.Join(", ", memberError.Select((string b) => encjaZBledami.GetType().Name + ": " + b));
+                    bledy += string.Join(", ", memberError.Select(b => encjaZBledami.GetType().Name + ": " + b));
                 }
             }
         }
