@@ -72,7 +72,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N1_Sfera_StartLoginAndEnd()
+        public void Sfera_StartLoginAndEnd()
         {
             using (var sql = Baza())
             {
@@ -89,7 +89,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N1_Sfera_ErrorPaths()
+        public void Sfera_ErrorPaths()
         {
             // Not started: login and reads that check for it throw.
             N.ZakonczSfere();
@@ -110,7 +110,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N2_ProductReads()
+        public void ProductReads()
         {
             using (var sql = Baza())
             {
@@ -163,7 +163,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N2_ProductReads_UnknownIdMissingWarehouseAndAmbiguousSearch()
+        public void ProductReads_UnknownIdMissingWarehouseAndAmbiguousSearch()
         {
             using (var sql = Baza())
             {
@@ -181,7 +181,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N3_ProductEdits()
+        public void ProductEdits()
         {
             using (var sql = Baza())
             {
@@ -202,7 +202,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N4_CustomerOrder()
+        public void CustomerOrder()
         {
             using (var sql = Baza())
             {
@@ -232,7 +232,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N5_Contractors()
+        public void Contractors()
         {
             using (var sql = Baza())
             {
@@ -271,7 +271,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N6_DocumentCustomFields()
+        public void DocumentCustomFields()
         {
             using (var sql = Baza())
             {
@@ -290,7 +290,7 @@ namespace Tests
         }
 
         [Fact]
-        public void N7_FailedSaves_WriteTheirErrors()
+        public void FailedSaves_WriteTheirErrors()
         {
             using (var sql = Baza())
             {
