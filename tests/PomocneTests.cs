@@ -179,7 +179,7 @@ namespace Tests
         }
 
         [Fact]
-        public void S1_SubObjects()
+        public void SubObjects_PreparedForSavingPricesDatesAndGrid()
         {
             var k = new SubKontrahent { Symbol = "S".PadRight(70, 'x'), Nazwa = "N".PadRight(140, 'y'), NIP = "1234567890123456789" };
             k.PrzygotujDoZapisuDlaNEXO();
