@@ -123,12 +123,12 @@ namespace PomocneRad
         /// <summary>
         /// Compares by the value's string form, so an int value 5 matches "5".
         /// </summary>
-        public static void UstawWybrane(ref RadCheckedDropDownList Lista, string[] iValues)
+        public static void UstawWybrane(ref RadCheckedDropDownList Lista, string[] sValues)
         {
             try
             {
                 var badanie = from Pozycja in Lista.Items
-                              where iValues.Contains(Pozycja.Value.ToString())
+                              where sValues.Contains(Pozycja.Value.ToString())
                               select (RadCheckedListDataItem)Pozycja;
 
                 badanie.ToList().ForEach(z => z.Checked = true);
