@@ -332,8 +332,6 @@ namespace PomocneRad
                 case RadGridStringId.ConditionalFormattingPropertyGridRowForeColorDescription:
                     return "Wprowadz pierwszoplanowy kolor który będzie uzywany dla całego wiersza.";
                 case RadGridStringId.ConditionalFormattingPropertyGridRowTextAlignmentDescription:
-                    // The description uses the same Polish wording as the property names it refers
-                    // to, so renaming one means updating the other.
                     return "Wprowadź ustawienie do wykorzystania dla wartości komórek, gdy ZatwierdzDlaWiersza jest prawdą.";
                 case RadGridStringId.ConditionalFormattingPropertyGridTextAlignmentDescription:
                     return "Wprowadzić wyrównanie które będzie stosowane dla wartości komórkowych.";

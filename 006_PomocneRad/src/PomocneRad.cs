@@ -101,7 +101,7 @@ namespace PomocneRad
         /// <summary>
         /// Checks every item whose value converts to one of iValues; items already checked stay
         /// checked. A value that does not convert to int throws inside the query and the empty
-        /// catch stops the whole call, leaving some items possibly unchecked.
+        /// catch stops the whole call before any item is checked.
         /// </summary>
         public static void UstawWybrane(ref RadCheckedDropDownList Lista, int[] iValues)
         {
