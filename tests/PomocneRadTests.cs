@@ -43,7 +43,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_DropDownList_FillAddRemoveSelectAndXml()
+        public void DropDownList_FillAddRemoveSelectAndXml()
         {
             using (var sql = SqlStub.Start("DB=stubs/SqlServer/host.sql"))
             using (var conn = Kraje(sql))
@@ -87,7 +87,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G1_CheckedDropDownList_FillAddRemoveAndCheck()
+        public void CheckedDropDownList_FillAddRemoveAndCheck()
         {
             using (var sql = SqlStub.Start("DB=stubs/SqlServer/host.sql"))
             using (var conn = Kraje(sql))
@@ -112,7 +112,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G2_GridLayoutAndXml_AndPivotLayout()
+        public void GridLayoutAndXml_AndPivotLayout()
         {
             var table = new DataTable("T");
             table.Columns.Add("Kod");
@@ -164,7 +164,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G3_PolishCaptions()
+        public void PolishCaptions()
         {
             Assert.Equal("Zawiera", new PL_RadGridViewProvider().GetLocalizedString(RadGridStringId.FilterFunctionContains));
             Assert.Equal("", new PL_RadGridViewProvider().GetLocalizedString("Brak"));
@@ -196,7 +196,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G4_AutoCompleteEditor_IgnoresKeysWhileSuggesting()
+        public void AutoCompleteEditor_IgnoresKeysWhileSuggesting()
         {
             var editor = new MyAutoCompleteEditor();
             var box = Assert.IsType<RadAutoCompleteBoxElement>(editor.EditorElement);
@@ -217,7 +217,7 @@ namespace Tests
         }
 
         [Fact]
-        public void G5_SqlDataHelper_NullsAndValues()
+        public void SqlDataHelper_NullsAndValues()
         {
             var t = new DataTable();
             var g = Guid.NewGuid();
