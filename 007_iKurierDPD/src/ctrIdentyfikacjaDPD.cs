@@ -29,9 +29,8 @@ namespace i_KurierDPD {
 
     public int UstawWybrany {
       set {
-        int wybrany = value;
-        if (wybrany > 0) {
-          this.radUzytkownicy.SelectedValue = wybrany.ToString();
+        if (value > 0) {
+          this.radUzytkownicy.SelectedValue = value.ToString();
         }
       }
     }

@@ -13,15 +13,15 @@ namespace i_KurierDPD
         //----------------
         _IdentyfikacjaDPD _ident = new _IdentyfikacjaDPD();
         string sConStr = "";
-        int bl = 0;
+        int iIdUsera = 0;
 
         public string UstawConnectionString
         {
             set { sConStr = value; }
         }
         public int id_usera {
-            get { return bl; }
-            set { bl = value; }
+            get { return iIdUsera; }
+            set { iIdUsera = value; }
         }
 
         //----------------
@@ -29,11 +29,9 @@ namespace i_KurierDPD
         public ctrPrzesylkiDPD()
         {
             InitializeComponent();
-            PomocneRad.PL_RadGridViewProvider pl_GridViewProvider1;
-            pl_GridViewProvider1 = new PomocneRad.PL_RadGridViewProvider();
             // This sets the provider for the whole process, so every RadGridView created
             // afterwards uses it, not just gvDane.
-            Telerik.WinControls.Localization.LocalizationProvider<Telerik.WinControls.UI.Localization.RadGridLocalizationProvider>.CurrentProvider = pl_GridViewProvider1;
+            Telerik.WinControls.Localization.LocalizationProvider<Telerik.WinControls.UI.Localization.RadGridLocalizationProvider>.CurrentProvider = new PomocneRad.PL_RadGridViewProvider();
         }
 
 //---------------------------------------------------------
@@ -123,12 +121,12 @@ namespace i_KurierDPD
 
             ZasilGrida();
 
-            bool t = true;
+            bool bPierwszy = true;
             // zaznacz wedlug kluczy
             gvDane.Rows
                 .Join(_selected, n => n.Cells[sKlucz].Value.ToString(), a => a, (a, q) => a)
                 .ToList()
-                .ForEach(z => { z.IsSelected = true; if (t) { z.IsCurrent = true; t = false; } });
+                .ForEach(z => { z.IsSelected = true; if (bPierwszy) { z.IsCurrent = true; bPierwszy = false; } });
         }
 
         /// <summary>
