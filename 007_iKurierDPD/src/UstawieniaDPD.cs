@@ -183,7 +183,7 @@ namespace i_KurierDPD
 			PomocneRad.PomocneDropDownList.DodajElement(ref DDLFormatyPotwierdzenia, 1, "A4");
 			PomocneRad.PomocneDropDownList.DodajElement(ref DDLFormatyPotwierdzenia, 2, "LBL_PRINTER");
 			PomocneRad.PomocneDropDownList.UstawWybranyTekst(ref DDLFormatyPotwierdzenia, Properties.Settings.Default.FormatWydrukuPotwierdzenia, false);
-			// The dialog works directly on the stored PrinterSettings object. The copy count and
+			// The dialog works on a PrinterSettings read from the stored setting. The copy count and
 			// printer name shown next are taken from it, and radButton2 refreshes them.
 			printDialog1.PrinterSettings = Properties.Settings.Default.DomyslnaDrukarkaEtykiet;
 			IleKopiiEtykiety.Value = printDialog1.PrinterSettings.Copies;
@@ -299,8 +299,8 @@ namespace i_KurierDPD
 
 		/// <summary>
 		/// This keeps the size panel enabled only while cbWymiary is checked. The same rule is
-		/// applied once at load time, because setting Checked during loading may happen before this
-		/// handler is connected.
+		/// applied once at load time, because setting Checked to the value it already has raises no
+		/// CheckedChanged.
 		/// </summary>
 		private void cbWymiary_CheckedChanged(object sender, EventArgs e)
 		{
