@@ -331,7 +331,7 @@ namespace i_KurierDPD {
     /// Replaces the label image of one parcel. False means no row had that parcelId, or the error
     /// was shown or swallowed.
     /// </summary>
-    public static bool ZapiszEtykiete(string sConStr, long parceldD, byte[] etykieta, bool bWyswietlKomunikat=true) {
+    public static bool ZapiszEtykiete(string sConStr, long parcelId, byte[] etykieta, bool bWyswietlKomunikat=true) {
       int liczba = 0;
       try {
         using (SqlConnection Conn = new SqlConnection(sConStr)) {
@@ -350,7 +350,7 @@ namespace i_KurierDPD {
 
             p = new SqlParameter("@P2", SqlDbType.Int);
             p.Direction = ParameterDirection.Input;
-            p.Value = parceldD;
+            p.Value = parcelId;
             cmd.Parameters.Add(p);
 
             liczba = cmd.ExecuteNonQuery();

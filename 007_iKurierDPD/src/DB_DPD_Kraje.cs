@@ -20,7 +20,7 @@ namespace i_KurierDPD {
     /// countries only, ordered by id. Errors go to the caller.
     /// </summary>
     public List<ListDef> ZwrocListeKrajow(string sConStr) {
-      List<ListDef> sNazwa = new List<ListDef>();
+      List<ListDef> wynik = new List<ListDef>();
 
       using (SqlConnection cs = new SqlConnection(sConStr)) {
         if (cs.State.ToString() == "Closed") {
@@ -33,13 +33,13 @@ namespace i_KurierDPD {
           cmd.CommandText = strSQl;
           using (SqlDataReader reader = cmd.ExecuteReader()) {
             while (reader.Read()) {
-              sNazwa.Add(new ListDef(reader[0].ToString(), reader[1].ToString()));
+              wynik.Add(new ListDef(reader[0].ToString(), reader[1].ToString()));
             }
           }
         }
       }
 
-      return sNazwa;
+      return wynik;
     }
 
     /// <summary>
@@ -56,25 +56,25 @@ namespace i_KurierDPD {
           cmd.CommandType = CommandType.Text;
           cmd.CommandText = string.Format("INSERT INTO [__DPD_Kraje]([Kod], [Opis], [Nazwa], [Aktywny]) VALUES(@P1,@P2,@P3,@P4); SELECT CAST(SCOPE_IDENTITY() AS int)");
 
-          var paraId = new SqlParameter("@P1", SqlDbType.Char);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.sKod;
-          cmd.Parameters.Add(paraId);
+          var p = new SqlParameter("@P1", SqlDbType.Char);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.sKod;
+          cmd.Parameters.Add(p);
 
-          paraId = new SqlParameter("@P2", SqlDbType.NVarChar, 50);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.sOpis;
-          cmd.Parameters.Add(paraId);
+          p = new SqlParameter("@P2", SqlDbType.NVarChar, 50);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.sOpis;
+          cmd.Parameters.Add(p);
 
-          paraId = new SqlParameter("@P3", SqlDbType.NVarChar, 50);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.sNazwa;
-          cmd.Parameters.Add(paraId);
+          p = new SqlParameter("@P3", SqlDbType.NVarChar, 50);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.sNazwa;
+          cmd.Parameters.Add(p);
 
-          paraId = new SqlParameter("@P4", SqlDbType.Bit);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.bAkt;
-          cmd.Parameters.Add(paraId);
+          p = new SqlParameter("@P4", SqlDbType.Bit);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.bAkt;
+          cmd.Parameters.Add(p);
 
           return (int)cmd.ExecuteScalar();
         }
@@ -93,30 +93,30 @@ namespace i_KurierDPD {
           // SqlClient binds by name, so keep each name paired with its column.
           cmd.CommandText = string.Format("UPDATE [__DPD_Kraje] SET [Kod]=@P1, [Opis]=@P2, [Nazwa]=@P5, [Aktywny]=@P3 WHERE id_kraju=@P4");
 
-          var paraId = new SqlParameter("@P1", SqlDbType.Char);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.sKod;
-          cmd.Parameters.Add(paraId);
+          var p = new SqlParameter("@P1", SqlDbType.Char);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.sKod;
+          cmd.Parameters.Add(p);
 
-          paraId = new SqlParameter("@P2", SqlDbType.NVarChar, 50);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.sOpis;
-          cmd.Parameters.Add(paraId);
+          p = new SqlParameter("@P2", SqlDbType.NVarChar, 50);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.sOpis;
+          cmd.Parameters.Add(p);
 
-          paraId = new SqlParameter("@P5", SqlDbType.NVarChar, 50);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.sNazwa;
-          cmd.Parameters.Add(paraId);
+          p = new SqlParameter("@P5", SqlDbType.NVarChar, 50);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.sNazwa;
+          cmd.Parameters.Add(p);
 
-          paraId = new SqlParameter("@P3", SqlDbType.Bit);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.bAkt;
-          cmd.Parameters.Add(paraId);
+          p = new SqlParameter("@P3", SqlDbType.Bit);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.bAkt;
+          cmd.Parameters.Add(p);
 
-          paraId = new SqlParameter("@P4", SqlDbType.Int);
-          paraId.Direction = ParameterDirection.Input;
-          paraId.Value = kraj.id;
-          cmd.Parameters.Add(paraId);
+          p = new SqlParameter("@P4", SqlDbType.Int);
+          p.Direction = ParameterDirection.Input;
+          p.Value = kraj.id;
+          cmd.Parameters.Add(p);
 
           cmd.ExecuteNonQuery();
         }

@@ -32,8 +32,8 @@ namespace i_KurierDPD
                 {
                     sqlConn.Open();
                 }
-                string sqlComanad = "SELECT I.*, U.Nazwa AS [Nazwa] FROM [dbo].[__DPD_Identyfikacja] AS I JOIN [dbo].[vUzytkownik] AS U ON  (I.id_user=U.id_usera)";
-                using (SqlCommand command = new SqlCommand(sqlComanad, sqlConn))
+                string sql = "SELECT I.*, U.Nazwa AS [Nazwa] FROM [dbo].[__DPD_Identyfikacja] AS I JOIN [dbo].[vUzytkownik] AS U ON  (I.id_user=U.id_usera)";
+                using (SqlCommand command = new SqlCommand(sql, sqlConn))
                 {
                     using (SqlDataAdapter adapter = new SqlDataAdapter(command))
                     {
