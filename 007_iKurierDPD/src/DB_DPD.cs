@@ -382,8 +382,7 @@ namespace i_KurierDPD {
               if (reader.HasRows && reader.Read()) {
                 // ileBytow is read but not used; the returned array length matches DATALENGTH.
                 int ileBytow = int.Parse(reader["IleBytow"].ToString());
-                byte[] etykieta = (byte[])reader["Etykieta"];
-                ret = etykieta;
+                ret = (byte[])reader["Etykieta"];
               }
             }
           }
@@ -414,7 +413,7 @@ namespace i_KurierDPD {
           using (SqlCommand cmd = new SqlCommand(sql, cs)) {
             // A null sNazwa is sent as "", because a parameter whose Value is null is not sent to
             // the server.
-            cmd.Parameters.AddWithValue("@P1", (object)sNazwa ?? "");
+            cmd.Parameters.AddWithValue("@P1", sNazwa ?? "");
             object wynik = cmd.ExecuteScalar();
             ret = (wynik == null || wynik == DBNull.Value) ? "" : wynik.ToString();
           }
@@ -437,7 +436,7 @@ namespace i_KurierDPD {
           }
           string sql = "SELECT id_kraju FROM [__DPD_Kraje] WHERE Kod = @P1";
           using (SqlCommand cmd = new SqlCommand(sql, cs)) {
-            cmd.Parameters.AddWithValue("@P1", (object)sKod ?? "");
+            cmd.Parameters.AddWithValue("@P1", sKod ?? "");
             object wynik = cmd.ExecuteScalar();
             var res = (wynik == null || wynik == DBNull.Value) ? "" : wynik.ToString();
             int.TryParse(res, out ret);

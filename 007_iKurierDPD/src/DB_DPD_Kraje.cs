@@ -10,9 +10,7 @@ namespace i_KurierDPD {
   /// </summary>
   public class DB_DPD_Kraje {
     public System.Data.DataTable DajKraje(string sConStr) {
-      System.Data.DataTable dtKraje = new System.Data.DataTable();
-      dtKraje = Pomocne.Pomocne.Result(@"SELECT id_kraju, [Kod], [Opis], [Nazwa], [Aktywny] FROM [dbo].[__DPD_Kraje]", null, sConStr);
-      return dtKraje;
+      return Pomocne.Pomocne.Result(@"SELECT id_kraju, [Kod], [Opis], [Nazwa], [Aktywny] FROM [dbo].[__DPD_Kraje]", null, sConStr);
     }
 
     /// <summary>

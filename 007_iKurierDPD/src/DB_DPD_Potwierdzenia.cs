@@ -16,8 +16,7 @@ namespace i_KurierDPD {
         using (SqlCommand cmd = new SqlCommand(sql, conn)) {
           using (SqlDataReader reader = cmd.ExecuteReader()) {
             if (reader.Read()) {
-              byte[] wynik = (byte[])reader["Potwierdzenie"];
-              plikWe = wynik;
+              plikWe = (byte[])reader["Potwierdzenie"];
             }
           }
         }

@@ -12,9 +12,7 @@ namespace i_KurierDPD
         /// </summary>
         public DataTable DajUslugi(string sConStr)
         {
-            DataTable dt = new DataTable();
-            dt = Pomocne.Pomocne.Result("SELECT id, [Value] AS [Wartość], [Description] AS [Nazwa], [Active] AS [Aktywny], [TypValue] AS [Typ] FROM [dbo].[__DPD_Parametry] WHERE Grupa='Usługi'", null, sConStr);
-            return dt;
+            return Pomocne.Pomocne.Result("SELECT id, [Value] AS [Wartość], [Description] AS [Nazwa], [Active] AS [Aktywny], [TypValue] AS [Typ] FROM [dbo].[__DPD_Parametry] WHERE Grupa='Usługi'", null, sConStr);
         }
 
         /// <summary>

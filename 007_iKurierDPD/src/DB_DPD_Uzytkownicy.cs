@@ -12,11 +12,9 @@ namespace i_KurierDPD
     {
         public DataTable DajUzytkownikow(string sConStr)
         {
-            DataTable dt = new DataTable();
             // The inner join drops credential rows whose id_user has no matching user in
             // vUzytkownik.
-            dt = Pomocne.Pomocne.Result("SELECT I.*, U.Nazwa AS [Nazwa] FROM [dbo].[__DPD_Identyfikacja] AS I JOIN [dbo].[vUzytkownik] AS U ON  (I.id_user=U.id_usera)", null, sConStr);
-            return dt;
+            return Pomocne.Pomocne.Result("SELECT I.*, U.Nazwa AS [Nazwa] FROM [dbo].[__DPD_Identyfikacja] AS I JOIN [dbo].[vUzytkownik] AS U ON  (I.id_user=U.id_usera)", null, sConStr);
         }
 
         /// <summary>

@@ -14,9 +14,7 @@ namespace i_KurierDPD
         /// </summary>
         public DataTable DajWaluty(string sConStr)
         {
-            DataTable dt = new DataTable();
-            dt = Pomocne.Pomocne.Result("SELECT id, [Value] AS [Wartość], [Description] AS [Nazwa], [Active] AS [Aktywny] FROM [dbo].[__DPD_Parametry] WHERE Grupa='Waluty'", null, sConStr);
-            return dt;
+            return Pomocne.Pomocne.Result("SELECT id, [Value] AS [Wartość], [Description] AS [Nazwa], [Active] AS [Aktywny] FROM [dbo].[__DPD_Parametry] WHERE Grupa='Waluty'", null, sConStr);
         }
 
         /// <summary>
