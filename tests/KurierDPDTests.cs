@@ -100,7 +100,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K1_ShipmentsList_RangeRefreshTogglesDatesAndLayout()
+        public void ShipmentsList_RangeRefreshTogglesDatesAndLayout()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -146,7 +146,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K2_Labels_FetchShowPrintStoreShowStored()
+        public void Labels_FetchShowPrintStoreShowStored()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -181,7 +181,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K3_Confirmation_StoredWithSessionShownAndPrinted_OtherTypeSkipped()
+        public void Confirmation_StoredWithSessionShownAndPrinted_OtherTypeSkipped()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -219,7 +219,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K2_K3_RefusedCredentials_GiveMessages()
+        public void RefusedCredentials_GiveMessages()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -260,7 +260,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K4_Tracking_OpensWithWaybillAddress()
+        public void Tracking_OpensWithWaybillAddress()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -276,7 +276,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K5_Countries_EditorReachesTable_ListAndCodes()
+        public void Countries_EditorReachesTable_ListAndCodes()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -333,7 +333,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K6_IdentificationChooserAndCredentials()
+        public void IdentificationChooserAndCredentials()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -368,7 +368,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K7_ServicesAndCurrencies()
+        public void ServicesAndCurrencies()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -395,7 +395,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K8_ShipmentRecords_AndTheirErrorPaths()
+        public void ShipmentRecords_AndTheirErrorPaths()
         {
             using (var sql = Sql())
             using (var dialogs = Guard())
@@ -434,7 +434,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K9_SettingsDialog_SaveReopen_BadFidKeepsItOpen()
+        public void SettingsDialog_SaveReopen_BadFidKeepsItOpen()
         {
             using (var dialogs = Guard())
             {
@@ -474,7 +474,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K10_SenderDialog_OkWritesBack_BadFidStaysOpen()
+        public void SenderDialog_OkWritesBack_BadFidStaysOpen()
         {
             var dane = new _DaneAdresowe { Company = "A", FID = 1, Address = "Ul. 1", PostalCode = "00-001", City = "Warszawa", CountryCode = "PL", Email = "a@a.pl", Contact = "Jan", Phone = "123" };
             var form = new WysylajacyDPD { Nadawca = dane };
@@ -501,7 +501,7 @@ namespace Tests
         }
 
         [Fact]
-        public void K11_PrinterSettings_KeptAsTextAndReadBack()
+        public void PrinterSettings_KeptAsTextAndReadBack()
         {
             Settings.Default.DomyslnaDrukarkaEtykiet = new PrinterSettings { Copies = 3 };
             Assert.Contains("<string>3</string>", Settings.Default.DomyslnaDrukarkaEtykietXML);
