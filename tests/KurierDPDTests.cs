@@ -20,7 +20,7 @@ namespace Tests
         public KurierDPDTests() { Settings.Default.Reset(); }
         public void Dispose() { Settings.Default.Reset(); }
 
-        private static SqlStub Sql() { return SqlStub.Start("DB=stubs/SqlServer/host.sql", "DB=007_iKurierDPD/sql/DPD.sql"); }
+        private static SqlStub Sql() { return SqlStub.Start("DB=stubs/SqlServer/host.sql", "DB=i_KurierDPD/sql/DPD.sql"); }
 
         private static object Scalar(string cs, string sql, params object[] args)
         {

@@ -17,7 +17,7 @@ namespace Tests
         public void Main_ConnectionDialogThenLoginAfterAWrongSavedPassword_ShowsTheShipmentsOfTheDayInTheirLayout()
         {
             i_KurierDPD.Properties.Settings.Default.Reset();
-            using (var sql = SqlStub.Start("Nexo_Firma=stubs/SqlServer/host.sql", "Nexo_Firma=007_iKurierDPD/sql/DPD.sql"))
+            using (var sql = SqlStub.Start("Nexo_Firma=stubs/SqlServer/host.sql", "Nexo_Firma=i_KurierDPD/sql/DPD.sql"))
             {
                 using (var c = new SqlConnection(sql.ConnectionString("Nexo_Firma")))
                 {
